@@ -1,0 +1,10 @@
+namespace ScintillaNET
+{
+    internal class StyleRunReader
+    {
+        public StyleRunReader()
+        {
+
+        }
+    }
+}
