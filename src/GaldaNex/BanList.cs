@@ -37,8 +37,7 @@ namespace GaldaNex
                 }
             }
 
-            // The final line is never parsed as a ban.
-            for (int index = 0; index < bansplit.Count - 1; index++)
+            for (int index = 0; index < bansplit.Count; index++)
             {
                 try
                 {

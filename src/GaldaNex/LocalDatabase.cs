@@ -12,10 +12,10 @@ namespace GaldaNex
     public static class LocalDatabase
     {
         /// <summary>
-        /// The database lives under the user's roaming application data folder, not beside the
-        /// program.
+        /// The database lives in the settings folder under the user's roaming application data
+        /// folder, not beside the program.
         /// </summary>
-        private static string filePath = string.Format(@"{0}\EPM DayZ RCon Tool\Database.sdf", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
+        private static string filePath = Path.Combine(Path.GetDirectoryName(Settings.FilePath), "Database.sdf");
         private static string connectionString = string.Format("data source={0}", filePath);
 
         /// <summary>

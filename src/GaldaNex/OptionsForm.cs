@@ -34,10 +34,10 @@ namespace GaldaNex
             saveTimestampsCheck.Checked = Settings.Logs.SaveTimestamps;
             savePathTextbox.Text = Settings.Logs.SavePath;
 
-            // A stored cooldown of 1 leaves the designer default of 15 in place. Any value
-            // assigned here must lie within the control's range of 1 to 3600, or NumericUpDown
-            // throws.
-            if (Settings.Notifications.Cooldown != 1)
+            // A stored cooldown below 1 (none was read) leaves the designer default of 15 in place.
+            // Any value assigned here must lie within the control's range of 1 to 3600, or
+            // NumericUpDown throws.
+            if (Settings.Notifications.Cooldown >= 1)
             {
                 notificationCooldownTimer.Value = (decimal)Settings.Notifications.Cooldown;
             }

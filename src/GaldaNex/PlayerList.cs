@@ -111,6 +111,7 @@ namespace GaldaNex
             {
                 client.DownloadStringCompleted +=
                     new DownloadStringCompletedEventHandler(client_DownloadStringCompleted);
+                client.DownloadStringAsync(new Uri(string.Format("http://ip-api.com/line/{0}?fields=countryCode", player.IP)), player);
             }
         }
 
@@ -155,6 +156,8 @@ namespace GaldaNex
         }
 
     }
+    public delegate void PlayerLocationChangedEventHandler(Player player, string location);
+
     public class Player
     {
         private string location;

@@ -37,8 +37,8 @@ namespace GaldaNex
 
             // The settings live in a per-user folder under the roaming application-data directory,
             // so every Windows account keeps its own Settings.xml.
-            folderPath = String.Format("{0}\\WELVAZA DayZ RCon Tool", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
-            FilePath = String.Format("{0}\\Settings.xml", folderPath);
+            folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "WELVAZA DayZ RCon Tool");
+            FilePath = Path.Combine(folderPath, "Settings.xml");
 
             // The folder must exist before the watcher is created, because FileSystemWatcher
             // throws when its path is missing, and before NewFile writes into it.
@@ -349,7 +349,7 @@ namespace GaldaNex
 
                 list.ElementAt(0).Add(Logs);
 
-                XElement minimizeToTray = new XElement("minimizeToTray");
+                XElement minimizeToTray = new XElement("MinimizeToTray");
                 minimizeToTray.Value = "False";
                 list.ElementAt(0).Add(minimizeToTray);
 
@@ -396,7 +396,7 @@ namespace GaldaNex
                 TS3Admins.Add(new XAttribute("uniqueID", ""));
                 list.ElementAt(0).Add(TS3Admins);
 
-                XElement minimizeToTray = new XElement("minimizeToTray");
+                XElement minimizeToTray = new XElement("MinimizeToTray");
                 minimizeToTray.Value = "False";
                 list.ElementAt(0).Add(minimizeToTray);
 
@@ -624,8 +624,8 @@ namespace GaldaNex
 
                 }
 
-                // NewFile writes "MinimizeToTray", and this lookup matches that exact name. XML
-                // element names are case-sensitive.
+                // NewFile and VersionUpgrade write "MinimizeToTray", and this lookup matches that
+                // exact name. XML element names are case-sensitive.
                 var formControl = from a in Configuration.Elements("Settings").Elements("MinimizeToTray") select a;
                 try
                 {
@@ -662,7 +662,7 @@ namespace GaldaNex
                     // NewFile then overwrites the bad file in place.
                     try
                     {
-                        File.Move(FilePath, String.Format("{0}\\Settings.old", folderPath));
+                        File.Move(FilePath, Path.Combine(folderPath, "Settings.old"));
                     }
                     catch
                     {

@@ -76,9 +76,9 @@ namespace GaldaNex
             UpdateReady = false;
             DownloadActive = false;
             Restart = false;
-            downloadsFolder = string.Format("{0}\\WELVAZA DayZ RCon Tool\\Downloads", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
-            DestinationFile = string.Format("{0}\\EPMRCon.zip", downloadsFolder);
-            UpdaterFile = string.Format("{0}\\Updater.exe", downloadsFolder);
+            downloadsFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "WELVAZA DayZ RCon Tool", "Downloads");
+            DestinationFile = Path.Combine(downloadsFolder, "EPMRCon.zip");
+            UpdaterFile = Path.Combine(downloadsFolder, "Updater.exe");
 
             if(!Directory.Exists(downloadsFolder))
             {
