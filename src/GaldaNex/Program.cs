@@ -13,8 +13,14 @@ namespace GaldaNex
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(CreateWindow(args));
+        }
 
-
+        /// <summary>
+        /// Builds the main window from the command line: "-ip=… -port=… -password=… [-admin=…]".
+        /// </summary>
+        internal static MainWindow CreateWindow(string[] args)
+        {
             string ip = null;
             int port = 0;
             string pass = null;
@@ -78,7 +84,7 @@ namespace GaldaNex
                     window = new MainWindow(ip, port, pass, admin);
                 }
             }
-            Application.Run(window);
+            return window;
         }
     }
 }

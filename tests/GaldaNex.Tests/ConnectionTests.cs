@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Net;
+using BattleNET;
+using Xunit;
+
+namespace GaldaNex.Tests
+{
+    public class ConnectionTests
+    {
+        [Fact]
+        public void StartsConnectedOnlyWithAddressPortAndPassword()
+        {
+            int port;
+            using (StandIn server = StandIn.BattlEye(out port))
+            {
+                string ip = "-ip=127.0.0.1", portArg = "-port=" + port;
+                foreach (string[] args in new[] {
+                    new[] { ip, portArg },
+                    new[] { "-verbose", ip, portArg, "-password=secret" },
+                    new[] { ip, "-port=x", "-password=secret" } })
+                {
+                    using (MainWindow window = Program.CreateWindow(args))
+                    {
+                        Assert.False(window.Connected);
+                    }
+                }
+                using (MainWindow window = Program.CreateWindow(new[] { ip, portArg, "-password=secret", "-admin=Zed" }))
+                {
+                    Assert.True(window.Connected);
+                    Assert.Equal("Zed", Settings.AdminName.adminName);
+                    Assert.Equal(port, Settings.LastLoginCredentials.Port);
+                    Assert.True(server.WaitFor("command: players"));
+                    window.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void ClientLogsInJoinsLongAnswersAndAcknowledgesMessages()
+        {
+            int port;
+            using (StandIn server = StandIn.BattlEye(out port, System.IO.Path.Combine(StandIn.Stubs, "players.txt"), "100"))
+            {
+                BattlEyeClient client = new BattlEyeClient(new BattlEyeLoginCredentials(IPAddress.Loopback, port, "secret"));
+                List<string> messages = new List<string>();
+                client.BattlEyeMessageReceived += args => { lock (messages) messages.Add(args.Message); };
+                Assert.True(client.Connect());
+
+                client.SendCommand("players");
+                server.Type("(Global) Bob: hello");
+                Assert.True(Ui.WaitUntil(() => { lock (messages) return messages.Exists(m => m.EndsWith("(5 players in total)")) && messages.Contains("(Global) Bob: hello"); }), string.Join("|", messages));
+                Assert.StartsWith("Players on server:", messages.Find(m => m.EndsWith("(5 players in total)")));
+                Assert.True(server.WaitFor("ack 1"));
+
+                BattlEyeDisconnectionType? reason = null;
+                client.BattlEyeDisconnected += args => reason = args.DisconnectionType;
+                client.Disconnect();
+                Assert.Equal(BattlEyeDisconnectionType.Manual, reason);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordAndLostServerAreReported()
+        {
+            int port;
+            using (StandIn server = StandIn.BattlEye(out port))
+            {
+                BattlEyeClient wrong = new BattlEyeClient(new BattlEyeLoginCredentials(IPAddress.Loopback, port, "guess"));
+                string message = null;
+                wrong.BattlEyeDisconnected += args => message = args.Message;
+                Assert.False(wrong.Connect());
+                Assert.Equal("Login failed! Check the password.", message);
+
+                BattlEyeClient client = new BattlEyeClient(new BattlEyeLoginCredentials(IPAddress.Loopback, port, "secret"));
+                BattlEyeDisconnectionType? reason = null;
+                client.BattlEyeDisconnected += args => reason = args.DisconnectionType;
+                Assert.True(client.Connect());
+                server.Dispose();
+                Assert.True(Ui.WaitUntil(() => client.SendCommand("players") < 0 && reason != null));
+                Assert.Equal(BattlEyeDisconnectionType.ConnectionLost, reason);
+            }
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace GaldaNex.Tests
+{
+    /// <summary>
+    /// A stand-in server from stubs/ run for one test; the lines it prints are collected.
+    /// </summary>
+    sealed class StandIn : IDisposable
+    {
+        public static readonly string Stubs = FindStubs();
+
+        private readonly Process process;
+        private readonly List<string> lines = new List<string>();
+
+        public StandIn(string script, params string[] args)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("python3", string.Join(" ", new[] { Path.Combine(Stubs, script) }.Concat(args.Select(a => "\"" + a + "\""))));
+            start.UseShellExecute = false;
+            start.RedirectStandardInput = true;
+            start.RedirectStandardOutput = true;
+            process = Process.Start(start);
+            process.OutputDataReceived += (sender, e) =>
+            {
+                if (e.Data != null)
+                {
+                    lock (lines)
+                    {
+                        lines.Add(e.Data);
+                    }
+                }
+            };
+            process.BeginOutputReadLine();
+            if (!WaitFor("stand-in on"))
+            {
+                throw new InvalidOperationException(script + " did not start");
+            }
+        }
+
+        /// <summary>
+        /// Starts the BattlEye RCon stand-in on a free port with password "secret".
+        /// </summary>
+        public static StandIn BattlEye(out int port, params string[] more)
+        {
+            port = FreePort();
+            return new StandIn("battleye_server.py", new[] { port.ToString(), "secret" }.Concat(more).ToArray());
+        }
+
+        public static int FreePort()
+        {
+            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                TcpListener tcp = new TcpListener(IPAddress.Loopback, ((IPEndPoint)udp.Client.LocalEndPoint).Port);
+                tcp.Start();
+                tcp.Stop();
+                return ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+            }
+        }
+
+        public void Type(string line)
+        {
+            process.StandardInput.WriteLine(line);
+            process.StandardInput.Flush();
+        }
+
+        public bool WaitFor(string text)
+        {
+            return Ui.WaitUntil(() => Printed(text));
+        }
+
+        public bool Printed(string text)
+        {
+            lock (lines)
+            {
+                return lines.Any(line => line.Contains(text));
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        private static string FindStubs()
+        {
+            DirectoryInfo folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(folder.FullName, "stubs", "battleye_server.py")))
+            {
+                folder = folder.Parent;
+            }
+            return Path.Combine(folder.FullName, "stubs");
+        }
+    }
+
+    static class Ui
+    {
+        /// <summary>
+        /// Pumps this thread's window messages until the condition holds, for at most ten seconds.
+        /// </summary>
+        public static bool WaitUntil(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > 10000)
+                {
+                    return false;
+                }
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Runs an action that may open modal dialogs (message boxes), closing each with the given
+        /// answer; returns how many were shown.
+        /// </summary>
+        public static int AnswerDialogs(Action action, DialogResult answer)
+        {
+            int shown = 0;
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToList())
+                    {
+                        shown++;
+                        dialog.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+    }
+}
