@@ -125,9 +125,13 @@ namespace GaldaNex
         {
             // The one-second pause gives the writing process time to finish and release the file
             // before it is loaded again. Changed can fire more than once for a single save, so a
-            // reload can happen more than once.
+            // reload can happen more than once; those reloads run one at a time, or two of them
+            // fill the same new favourites list.
             Thread.Sleep(1000);
-            Read();
+            lock (watcher)
+            {
+                Read();
+            }
 
             // The handler is fired only after Read has refreshed every static value, so
             // subscribers see the new settings.
