@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -149,6 +150,33 @@ namespace GaldaNex.Tests
                 action();
             }
             return shown;
+        }
+    }
+
+    /// <summary>
+    /// Reaches a form's controls and handlers as its own code does.
+    /// </summary>
+    static class Reflect
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, Any).GetValue(target);
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            return type.GetMethod(method, Any).Invoke(target is Type ? null : target, args);
+        }
+
+        /// <summary>
+        /// Raises a click handler such as "kickButton_Click".
+        /// </summary>
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
         }
     }
 }
