@@ -14,9 +14,20 @@ install_packages() {
     for package in mono-complete xvfb xauth mariadb-server gcc imagemagick; do
         dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
     done
-    if [ -n "$missing" ]; then
+    if [ -n "$missing" ] || ! dpkg -s openbox >/dev/null 2>&1; then
         apt-get update -q
-        DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
+        [ -z "$missing" ] || DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -q --no-install-recommends openbox
+    fi
+}
+
+# Runs a command on the display, or without one under Xvfb with a window manager (openbox), so
+# that windows can be minimized.
+on_desktop() {
+    if [ -n "$DISPLAY" ]; then
+        "$@"
+    else
+        xvfb-run -a bash -c 'openbox >/dev/null 2>&1 & sleep 2; "$@"' desktop "$@"
     fi
 }
 

@@ -4,7 +4,7 @@
 # (password "secret"; type its messages with: echo "(Global) Bob: need an admin" > /tmp/galdanex/battleye.in)
 # and the TS3 ServerQuery stand-in on tcp 127.0.0.1:10011 (query login serveradmin/ts3secret,
 # client uid ADMINUID named Admin). Arguments go on to GaldaNex.exe; without a display it runs
-# under Xvfb.
+# under Xvfb with openbox.
 . "$(dirname "$0")/common.sh"
 prepare
 STARTED=""
@@ -19,8 +19,4 @@ python3 "$ROOT/stubs/ts3_server.py" 10011 serveradmin ts3secret ADMINUID=Admin >
 STARTED="$STARTED $!"
 echo "Stand-ins started; their output is in $RUN/*.log"
 cd "$ROOT/src/GaldaNex/bin/Debug/net48"
-if [ -n "$DISPLAY" ]; then
-    mono GaldaNex.exe "$@"
-else
-    xvfb-run -a mono GaldaNex.exe "$@"
-fi
+on_desktop mono GaldaNex.exe "$@"

@@ -11,7 +11,7 @@ export HOME="$RUN/test-home" XDG_CONFIG_HOME="$RUN/test-home/.config"
 rm -rf "$HOME"
 mkdir -p "$HOME"
 set +e
-xvfb-run -a dotnet test "$ROOT/tests/GaldaNex.Tests" --no-build -nologo 2>&1 | tee "$RUN/test.log"
+on_desktop dotnet test "$ROOT/tests/GaldaNex.Tests" --no-build -nologo --blame-hang-timeout 3m 2>&1 | tee "$RUN/test.log"
 status=${PIPESTATUS[0]}
 summary=$(grep -E "(Passed|Failed)! +- " "$RUN/test.log" | tail -n 1)
 passed=$(echo "$summary" | sed -n 's/.*Passed: *\([0-9]*\).*/\1/p')

@@ -10,7 +10,7 @@ sendtextmessage, and prints each text message it receives as "message to NICKNAM
 import socketserver, sys
 
 port, user, password = int(sys.argv[1]), sys.argv[2], sys.argv[3]
-clients = [arg.split("=", 1) for arg in sys.argv[4:]]
+clients = [arg.rsplit("=", 1) for arg in sys.argv[4:]]
 PAIRS = [("\\", "\\\\"), ("/", "\\/"), (" ", "\\s"), ("|", "\\p"), ("\n", "\\n")]
 
 

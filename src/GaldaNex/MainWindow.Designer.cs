@@ -762,6 +762,7 @@ namespace GaldaNex
             this.Name = "MainWindow";
             this.Text = "GaldaNex";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainWindow_FormClosed);
+            this.Load += new System.EventHandler(this.MainWindow_Load);
             this.Resize += new System.EventHandler(this.MainWindow_Resize);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();

@@ -50,7 +50,14 @@ namespace GaldaNex
             CueProvider.SetCue(searchTextBox, "Search");
             searchColumnBox.SelectedIndex = 0;
             ShowOptions();
+        }
 
+        /// <summary>
+        /// Only a window that is shown follows the settings file and looks for updates; Program may
+        /// build one that it never shows.
+        /// </summary>
+        private void MainWindow_Load(object sender, EventArgs e)
+        {
             Settings.Reloaded += Settings_Reloaded;
             Updater.DownloadStarted += Updater_DownloadStarted;
             Updater.DownloadProgressChanged += Updater_DownloadProgressChanged;
@@ -699,9 +706,13 @@ namespace GaldaNex
             ShowOptions();
         }
 
+        /// <summary>
+        /// Showing the window again can report it minimized once more; the tray icon tells that it
+        /// is on its way back.
+        /// </summary>
         private void MainWindow_Resize(object sender, EventArgs e)
         {
-            if (WindowState == FormWindowState.Minimized && Settings.FormControl.minimizeToTray)
+            if (WindowState == FormWindowState.Minimized && Settings.FormControl.minimizeToTray && !notifyIcon.Visible)
             {
                 notifyIcon.Visible = true;
                 Hide();

@@ -861,8 +861,11 @@ namespace GaldaNex
                 }
 
                 // This save changes Settings.xml and raises the watcher's Changed event, which
-                // reloads the file and fires Reloaded.
-                Configuration.Save(FilePath);
+                // reloads the file and fires Reloaded. No reload reads the file while it is saved.
+                lock (watcher)
+                {
+                    Configuration.Save(FilePath);
+                }
             }
             catch
             {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Net;
+using System.Xml.Linq;
 using BattleNET;
 using Xunit;
 
@@ -24,11 +25,14 @@ namespace GaldaNex.Tests
                         Assert.False(window.Connected);
                     }
                 }
+                // A reload of Settings.xml that an earlier save started would undo the admin name.
+                System.Threading.Thread.Sleep(1500);
                 using (MainWindow window = Program.CreateWindow(new[] { ip, portArg, "-password=secret", "-admin=Zed" }))
                 {
                     Assert.True(window.Connected);
-                    Assert.Equal("Zed", Settings.AdminName.adminName);
-                    Assert.Equal(port, Settings.LastLoginCredentials.Port);
+                    XElement saved = XDocument.Load(Settings.FilePath).Root;
+                    Assert.Equal("Zed", saved.Element("AdminName").Value);
+                    Assert.Equal(port.ToString(), saved.Element("LastConnection").Attribute("Port").Value);
                     Assert.True(server.WaitFor("command: players"));
                     window.Close();
                 }

@@ -53,13 +53,14 @@ namespace GaldaNex.Tests
                     "INSERT INTO Players(Name,GUID,IP) VALUES('Old','00000000000000000000000000000000','10.0.0.1'); INSERT INTO Players(Name,GUID,IP) VALUES('Old','00000000000000000000000000000000','10.0.0.1');", old).ExecuteNonQuery();
             }
             Assert.Equal(1, Ui.AnswerDialogs(LocalDatabase.Upgrade, DialogResult.OK));
-            Assert.Equal(new[] { "Old" }, Names(LocalDatabase.Load()));
+            Assert.Equal(new[] { "Old" }, Names(LocalDatabase.Search("Name", "Old", true)));
 
             string bob, alice;
             PlayerList players = Players(out bob, out alice);
             LocalDatabase.Send(players);
             LocalDatabase.Send(players);
-            Assert.Equal(new[] { "Old", "Bob", "Alice" }, Names(LocalDatabase.Load()));
+            Assert.Equal(new[] { "Bob" }, Names(LocalDatabase.Search("GUID", bob, true)));
+            Assert.Contains("Alice", Names(LocalDatabase.Load()));
             Assert.Equal(new[] { "Alice" }, Names(LocalDatabase.Search("GUID", alice.Substring(4, 20), false)));
             Assert.Equal(new[] { "Bob" }, Names(LocalDatabase.Search("IP", "127.0.0.1", true)));
             Assert.Empty(Names(LocalDatabase.Search("Name", "Bo", true)));

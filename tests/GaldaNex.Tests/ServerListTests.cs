@@ -74,7 +74,7 @@ namespace GaldaNex.Tests
             {
                 ListView players = Reflect.Get<ListView>(window, "playersView");
                 ListView admins = Reflect.Get<ListView>(window, "adminsView");
-                Assert.True(Ui.WaitUntil(() => players.Items.Count == 5 && admins.Items.Count == 1 && players.Items[0].SubItems[6].Text != ""));
+                Assert.True(Ui.WaitUntil(() => players.Items.Count == 5 && admins.Items.Count == 1 && players.Items.Cast<ListViewItem>().All(item => item.SubItems[6].Text != "")));
                 Assert.Equal(new[] { "DE", "GB", "GB", "US", "NL" }, players.Items.Cast<ListViewItem>().Select(item => item.SubItems[6].Text));
                 Assert.Equal("Dora the Explorer", players.Items[3].SubItems[5].Text);
                 window.Close();
@@ -92,7 +92,7 @@ namespace GaldaNex.Tests
                 ListView bans = Reflect.Get<ListView>(window, "bansView");
                 Assert.True(Ui.WaitUntil(() => players.Items.Count == 5));
                 Player[] online = players.Items.Cast<ListViewItem>().Select(item => (Player)item.Tag).ToArray();
-                Settings.AutoWriteBans = true;
+                Ui.ChangeSettings(() => Settings.AutoWriteBans = true);
 
                 window.KickPlayer(online[0], "afk too long");
                 Assert.True(server.WaitFor("kick 0 afk too long"));
@@ -136,7 +136,7 @@ namespace GaldaNex.Tests
                 Assert.True(Ui.WaitUntil(() => bans.Items.Count == 5 && players.Items.Count == 2));
                 Assert.False(server.Printed("ffeeddccbbaa99887766554433221100 "));
                 Assert.Equal("10.1.2.3", bans.Items[4].SubItems[1].Text);
-                Settings.AutoWriteBans = false;
+                Ui.ChangeSettings(() => Settings.AutoWriteBans = false);
                 window.Close();
             }
         }

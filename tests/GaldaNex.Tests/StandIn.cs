@@ -27,8 +27,9 @@ namespace GaldaNex.Tests
             start.UseShellExecute = false;
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
             process = Process.Start(start);
-            process.OutputDataReceived += (sender, e) =>
+            DataReceivedEventHandler collect = (sender, e) =>
             {
                 if (e.Data != null)
                 {
@@ -38,10 +39,13 @@ namespace GaldaNex.Tests
                     }
                 }
             };
+            process.OutputDataReceived += collect;
+            process.ErrorDataReceived += collect;
             process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             if (!WaitFor("stand-in on"))
             {
-                throw new InvalidOperationException(script + " did not start");
+                throw new InvalidOperationException(script + " did not start: " + Output);
             }
         }
 
@@ -54,14 +58,53 @@ namespace GaldaNex.Tests
             return new StandIn("battleye_server.py", new[] { port.ToString(), "secret" }.Concat(more).ToArray());
         }
 
+        /// <summary>
+        /// Teamspeak reads its connection from Settings once per process, so every test's TS3
+        /// stand-in listens on this one port.
+        /// </summary>
+        private static readonly int teamSpeakPort = FreePort();
+
+        /// <summary>
+        /// Starts the TS3 ServerQuery stand-in and points Settings at it, with the admin's client.
+        /// </summary>
+        public static StandIn TeamSpeak()
+        {
+            Ui.ChangeSettings(() =>
+            {
+                Settings.TS3Connection.Host = IPAddress.Loopback;
+                Settings.TS3Connection.Port = teamSpeakPort;
+                Settings.TS3Connection.Username = "serveradmin";
+                Settings.TS3Connection.Password = "ts3 secret";
+                Settings.TS3Connection.serverID = 1;
+                Settings.TS3Connection.uniqueID = "ADMIN/UID=";
+                Settings.TS3Connection.NickName = "Admin";
+            });
+            return new StandIn("ts3_server.py", teamSpeakPort.ToString(), "serveradmin", "ts3 secret", "OTHER=Other", "ADMIN/UID==Admin");
+        }
+
+        /// <summary>
+        /// A port free for UDP and TCP, below the range the system hands out to outgoing
+        /// connections, so that none of those takes it later.
+        /// </summary>
         public static int FreePort()
         {
-            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            Random random = new Random();
+            while (true)
             {
-                TcpListener tcp = new TcpListener(IPAddress.Loopback, ((IPEndPoint)udp.Client.LocalEndPoint).Port);
-                tcp.Start();
-                tcp.Stop();
-                return ((IPEndPoint)udp.Client.LocalEndPoint).Port;
+                int port = random.Next(20000, 30000);
+                try
+                {
+                    using (new UdpClient(new IPEndPoint(IPAddress.Loopback, port)))
+                    {
+                        TcpListener tcp = new TcpListener(IPAddress.Loopback, port);
+                        tcp.Start();
+                        tcp.Stop();
+                        return port;
+                    }
+                }
+                catch (SocketException)
+                {
+                }
             }
         }
 
@@ -74,6 +117,17 @@ namespace GaldaNex.Tests
         public bool WaitFor(string text)
         {
             return Ui.WaitUntil(() => Printed(text));
+        }
+
+        public string Output
+        {
+            get
+            {
+                lock (lines)
+                {
+                    return string.Join("\n", lines);
+                }
+            }
         }
 
         public bool Printed(string text)
@@ -109,6 +163,20 @@ namespace GaldaNex.Tests
 
     static class Ui
     {
+        /// <summary>
+        /// Changes settings as the Options dialog does: after Settings has read its file, and
+        /// saved, so that a reload of the file keeps them.
+        /// </summary>
+        public static void ChangeSettings(Action change)
+        {
+            // A reload of the file runs under this lock; none may land between change and save.
+            lock (Reflect.Get<FileSystemWatcher>(typeof(Settings), "watcher"))
+            {
+                change();
+                Settings.Write();
+            }
+        }
+
         /// <summary>
         /// Pumps this thread's window messages until the condition holds, for at most ten seconds.
         /// </summary>
@@ -162,7 +230,8 @@ namespace GaldaNex.Tests
 
         public static T Get<T>(object target, string field)
         {
-            return (T)target.GetType().GetField(field, Any).GetValue(target);
+            Type type = target as Type ?? target.GetType();
+            return (T)type.GetField(field, Any).GetValue(target is Type ? null : target);
         }
 
         public static object Call(object target, string method, params object[] args)

@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using BattleNET;
+using Xunit;
+
+namespace GaldaNex.Tests
+{
+    public class SettingsTests
+    {
+        /// <summary>
+        /// Puts a file in place of Settings.xml and reads it as a start would, with the watcher
+        /// off and no reload running; afterwards a new default file is read.
+        /// </summary>
+        private static int ReadAsAtStart(string content, string version, Action check)
+        {
+            FileSystemWatcher watcher = Reflect.Get<FileSystemWatcher>(typeof(Settings), "watcher");
+            watcher.EnableRaisingEvents = false;
+            lock (watcher)
+            {
+                try
+                {
+                    File.WriteAllText(Settings.FilePath, content);
+                    typeof(Settings).GetField("fileVersion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, version);
+                    if (version != Settings.Version)
+                    {
+                        Reflect.Call(typeof(Settings), "VersionUpgrade");
+                    }
+                    int dialogs = Ui.AnswerDialogs(() => Reflect.Call(typeof(Settings), "Read"), DialogResult.OK);
+                    check();
+                    return dialogs;
+                }
+                finally
+                {
+                    File.Delete(Settings.FilePath);
+                    Reflect.Call(typeof(Settings), "NewFile");
+                    Reflect.Call(typeof(Settings), "Read");
+                    watcher.EnableRaisingEvents = true;
+                }
+            }
+        }
+
+        [Fact]
+        public void WrittenSettingsAreReadAgainWhenTheFileChanges()
+        {
+            Ui.ChangeSettings(() => Settings.LastLoginCredentials = new BattlEyeLoginCredentials(IPAddress.Loopback, 2302, "p4ss word"));
+            Assert.DoesNotContain("p4ss word", File.ReadAllText(Settings.FilePath));
+
+            bool reloaded = false;
+            FileSystemEventHandler handler = (sender, e) => reloaded = true;
+            Settings.Reloaded += handler;
+            XDocument file = XDocument.Load(Settings.FilePath);
+            file.Root.Element("BanReason").Value = "Cheating,Spam";
+            file.Root.Element("LastConnection").Attribute("Port").Value = "2400";
+            file.Save(Settings.FilePath);
+            Assert.True(Ui.WaitUntil(() => reloaded && Settings.banreason == "Cheating,Spam"));
+            Settings.Reloaded -= handler;
+            Assert.Equal(2400, Settings.LastLoginCredentials.Port);
+            Assert.Equal("p4ss word", Settings.LastLoginCredentials.Password);
+        }
+
+        [Fact]
+        public void OldFileIsUpgradedAndMalformedFileSetAside()
+        {
+            string old = "<Settings Version=\"1.1\"><LastConnection Host=\"\" Port=\"2302\" Password=\"\" /><Favourites /><AutoWriteBans>True</AutoWriteBans>" +
+                "<Database><Display>Global</Display><SendGlobal>False</SendGlobal><SendLocal>True</SendLocal></Database>" +
+                "<Logs><AutoSave>False</AutoSave><SaveAll>False</SaveAll><SaveChat>False</SaveChat><SaveLog>False</SaveLog><SavePath>/tmp</SavePath><SaveTimestamps>False</SaveTimestamps></Logs></Settings>";
+            Assert.Equal(0, ReadAsAtStart(old, "1.1", () =>
+            {
+                Assert.True(Settings.AutoWriteBans);
+                Assert.Equal(DatabaseType.Global, Settings.Database.Display);
+                Assert.False(Settings.Database.SendPrivate);
+                Settings.FormControl.minimizeToTray = true;
+                Settings.Write();
+                XElement upgraded = XDocument.Load(Settings.FilePath).Root;
+                Assert.Equal("1.4", upgraded.Attribute("Version").Value);
+                Assert.Equal("True", upgraded.Element("MinimizeToTray").Value);
+            }));
+
+            string aside = Path.Combine(Path.GetDirectoryName(Settings.FilePath), "Settings.old");
+            File.Delete(aside);
+            Assert.Equal(1, ReadAsAtStart("<Settings Version=\"1.4\"><Database>", "1.4", () =>
+            {
+                Assert.Equal("<Settings Version=\"1.4\"><Database>", File.ReadAllText(aside));
+                Assert.Equal("1.4", XDocument.Load(Settings.FilePath).Root.Attribute("Version").Value);
+            }));
+        }
+
+        [Fact]
+        public void OptionsShowTheSavedSettingsAndSaveChanges()
+        {
+            Ui.ChangeSettings(() => Settings.Notifications.Cooldown = 1);
+            using (OptionsForm options = new OptionsForm())
+            {
+                Assert.Equal(1, Reflect.Get<NumericUpDown>(options, "notificationCooldownTimer").Value);
+                Assert.False(Reflect.Get<Button>(options, "applyButton").Enabled);
+                Reflect.Get<TextBox>(options, "banTextBox").Text = "Cheating,Abuse";
+                Reflect.Get<CheckBox>(options, "autoSaveLogsCheck").Checked = true;
+                Assert.Equal(1, Ui.AnswerDialogs(() => Reflect.Click(options, "okButton_Click"), DialogResult.Yes));
+                Assert.True(options.AutoSaveChanged);
+            }
+            XElement saved = XDocument.Load(Settings.FilePath).Root;
+            Assert.Equal("Cheating,Abuse", saved.Element("BanReason").Value);
+            Assert.Equal("1", saved.Element("Notifications").Element("Cooldown").Value);
+            Assert.Equal("True", saved.Element("Logs").Element("AutoSave").Value);
+            Ui.ChangeSettings(() => Settings.Logs.AutoSave = false);
+        }
+
+        [Fact]
+        public void ConnectionTestButtonsReachTheServers()
+        {
+            using (StandIn teamSpeak = StandIn.TeamSpeak())
+            using (OptionsForm options = new OptionsForm())
+            {
+                Assert.Equal(1, Ui.AnswerDialogs(() => Reflect.Click(options, "tsConnectionButton_Click"), DialogResult.OK));
+                Assert.True(teamSpeak.WaitFor("message to Admin: You have successfully connected to teamspeak"));
+
+                Reflect.Get<TextBox>(options, "ts3PasswordText").Text = "guess";
+                Assert.Equal(1, Ui.AnswerDialogs(() => Reflect.Click(options, "tsConnectionButton_Click"), DialogResult.OK));
+                Assert.Equal("guess", Reflect.Get<TextBox>(options, "ts3PasswordText").Text);
+                Assert.Equal("ts3 secret", Settings.TS3Connection.Password);
+
+                string saved = PrivateDatabase.connectionString;
+                PrivateDatabase.connectionString = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=private";
+                Assert.Equal(1, Ui.AnswerDialogs(() => Reflect.Click(options, "dbConnectionButton_Click"), DialogResult.OK));
+                PrivateDatabase.connectionString = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=guess";
+                Assert.Equal(0, Ui.AnswerDialogs(() => Reflect.Click(options, "dbConnectionButton_Click"), DialogResult.OK));
+                PrivateDatabase.connectionString = saved;
+            }
+        }
+    }
+}
