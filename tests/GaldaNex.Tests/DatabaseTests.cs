@@ -14,13 +14,14 @@ namespace GaldaNex.Tests
         private const string PrivateConnection = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=private;Charset=utf8;pooling=true;max pool size=1";
 
         /// <summary>
-        /// A players answer with Bob and, in the lobby, Alice; the GUIDs are new each time.
+        /// A players answer with Bobby and, in the lobby, Alicia (not the stand-in's players, which
+        /// other tests record); the GUIDs are new each time.
         /// </summary>
         private static PlayerList Players(out string bob, out string alice)
         {
             bob = Guid.NewGuid().ToString("N");
             alice = Guid.NewGuid().ToString("N");
-            return new PlayerList(string.Format("Players on server:\n[#] [IP Address]:[Port] [Ping] [GUID] [Name]\n------\n0   127.0.0.1:2304    31   {0}(OK) Bob\n1   127.0.0.2:2304    47   {1}(OK) Alice (Lobby)\n(2 players in total)\n", bob, alice));
+            return new PlayerList(string.Format("Players on server:\n[#] [IP Address]:[Port] [Ping] [GUID] [Name]\n------\n0   127.0.9.1:2304    31   {0}(OK) Bobby\n1   127.0.9.2:2304    47   {1}(OK) Alicia (Lobby)\n(2 players in total)\n", bob, alice));
         }
 
         private static string[] Names(DataTable table)
@@ -59,15 +60,15 @@ namespace GaldaNex.Tests
             PlayerList players = Players(out bob, out alice);
             LocalDatabase.Send(players);
             LocalDatabase.Send(players);
-            Assert.Equal(new[] { "Bob" }, Names(LocalDatabase.Search("GUID", bob, true)));
-            Assert.Contains("Alice", Names(LocalDatabase.Load()));
-            Assert.Equal(new[] { "Alice" }, Names(LocalDatabase.Search("GUID", alice.Substring(4, 20), false)));
-            Assert.Equal(new[] { "Bob" }, Names(LocalDatabase.Search("IP", "127.0.0.1", true)));
+            Assert.Equal(new[] { "Bobby" }, Names(LocalDatabase.Search("GUID", bob, true)));
+            Assert.Contains("Alicia", Names(LocalDatabase.Load()));
+            Assert.Equal(new[] { "Alicia" }, Names(LocalDatabase.Search("GUID", alice.Substring(4, 20), false)));
+            Assert.Equal(new[] { "Bobby" }, Names(LocalDatabase.Search("IP", "127.0.9.1", true)));
             Assert.Empty(Names(LocalDatabase.Search("Name", "Bo", true)));
 
-            LocalDatabase.AddNote("gave away the base", "Bob", bob, "127.0.0.1");
-            Assert.Equal("gave away the base", LocalDatabase.GetNote("Bob", bob, "127.0.0.1"));
-            Assert.Equal("", LocalDatabase.GetNote("Alice", alice, "127.0.0.2"));
+            LocalDatabase.AddNote("gave away the base", "Bobby", bob, "127.0.9.1");
+            Assert.Equal("gave away the base", LocalDatabase.GetNote("Bobby", bob, "127.0.9.1"));
+            Assert.Equal("", LocalDatabase.GetNote("Alicia", alice, "127.0.9.2"));
         }
 
         [Fact]
@@ -77,8 +78,8 @@ namespace GaldaNex.Tests
             PlayerList players = Players(out bob, out alice);
             GlobalDatabase.Send(players);
             GlobalDatabase.Send(players);
-            Assert.Equal(new[] { "Bob" }, Names(GlobalDatabase.Search("GUID", bob, true, 1)));
-            Assert.Equal(new[] { "Alice" }, Names(GlobalDatabase.Search("GUID", alice.Substring(8), false, 1)));
+            Assert.Equal(new[] { "Bobby" }, Names(GlobalDatabase.Search("GUID", bob, true, 1)));
+            Assert.Equal(new[] { "Alicia" }, Names(GlobalDatabase.Search("GUID", alice.Substring(8), false, 1)));
             Assert.Empty(Names(GlobalDatabase.Search("GUID", alice.Substring(8), false, 2)));
             Assert.True(GlobalDatabase.Load(1).Rows.Count >= 2);
         }
@@ -101,14 +102,15 @@ namespace GaldaNex.Tests
             PlayerList players = Players(out bob, out alice);
             PrivateDatabase.Send(players);
             PrivateDatabase.Send(players);
-            DataTable table = PrivateDatabase.Load();
-            Assert.Equal(new[] { "Old", "Bob", "Alice" }, Names(table));
-            Assert.NotEqual(DBNull.Value, table.Rows[1]["LastSeen"]);
-            Assert.Equal(new[] { "Alice" }, Names(PrivateDatabase.Search("Name", "lic", false)));
-            Assert.Equal(new[] { "Bob" }, Names(PrivateDatabase.Search("IP", "127.0.0.1", true)));
+            Assert.Contains("Alicia", Names(PrivateDatabase.Load()));
+            DataTable table = PrivateDatabase.Search("GUID", bob, true);
+            Assert.Equal(new[] { "Bobby" }, Names(table));
+            Assert.NotEqual(DBNull.Value, table.Rows[0]["LastSeen"]);
+            Assert.Equal(new[] { "Alicia" }, Names(PrivateDatabase.Search("Name", "lici", false)));
+            Assert.Equal(new[] { "Bobby" }, Names(PrivateDatabase.Search("IP", "127.0.9.1", true)));
 
-            PrivateDatabase.AddNote("friendly", "Alice", alice, "127.0.0.2");
-            Assert.Equal("friendly", PrivateDatabase.GetNote("Alice", alice, "127.0.0.2"));
+            PrivateDatabase.AddNote("friendly", "Alicia", alice, "127.0.9.2");
+            Assert.Equal("friendly", PrivateDatabase.GetNote("Alicia", alice, "127.0.9.2"));
         }
     }
 }

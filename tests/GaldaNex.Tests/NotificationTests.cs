@@ -20,7 +20,8 @@ namespace GaldaNex.Tests
                 {
                     Settings.Notifications.Notification.Add("admin");
                     Settings.Notifications.Cooldown = 60;
-                    Settings.Notifications.Flash = Settings.Notifications.Sound = Settings.Notifications.TS3 = true;
+                    // Sound stays off: with no sound card here, playing one can block.
+                    Settings.Notifications.Flash = Settings.Notifications.TS3 = true;
                 });
                 RichTextBox console = Reflect.Get<RichTextBox>(window, "consoleBox");
                 server.Type("Player #5 admin (127.0.0.9:2304) connected");
@@ -31,7 +32,7 @@ namespace GaldaNex.Tests
                 Assert.True(teamSpeak.WaitFor("message to Admin: Bob Needs an admin"), teamSpeak.Output);
                 Assert.Equal("Bob", Settings.playerName);
                 Assert.False(teamSpeak.Printed("Eve Needs"));
-                Ui.ChangeSettings(() => Settings.Notifications.Flash = Settings.Notifications.Sound = Settings.Notifications.TS3 = false);
+                Ui.ChangeSettings(() => Settings.Notifications.Flash = Settings.Notifications.TS3 = false);
                 window.Close();
             }
         }
@@ -113,7 +114,7 @@ namespace GaldaNex.Tests
             using (MainWindow window = new MainWindow("127.0.0.1", port, "secret", "Zed"))
             {
                 Reflect.Get<ToolStripTextBox>(window, "favouriteNameBox").Text = "Test server " + port;
-                Reflect.Click(window, "addFavouriteMenuItem_Click");
+                Ui.ChangeSettings(() => Reflect.Click(window, "addFavouriteMenuItem_Click"));
                 Favourite favourite = Settings.Favourites.Last();
                 Assert.Equal(new object[] { "Test server " + port, port, "secret" }, new object[] { favourite.Name, favourite.Port, favourite.Password });
 

@@ -40,6 +40,8 @@ namespace GaldaNex.Tests
             finally
             {
                 File.Delete(version);
+                // Later windows of this run have no update to hand on.
+                typeof(Updater).GetProperty("UpdateReady").SetValue(null, false);
             }
             Assert.True(Ui.WaitUntil(() => File.Exists(log)));
             string[] arguments = File.ReadAllLines(log);
