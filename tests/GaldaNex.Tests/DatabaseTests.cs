@@ -72,6 +72,22 @@ namespace GaldaNex.Tests
         }
 
         [Fact]
+        public void LocalDatabaseIsExportedAndImported()
+        {
+            string bob, alice;
+            LocalDatabase.Send(Players(out bob, out alice));
+            string backup = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sdf");
+            Ui.AnswerFileDialog(LocalDatabase.Export, backup);
+            Assert.True(File.Exists(backup));
+
+            LocalDatabase.Send(Players(out bob, out alice));
+            Assert.Equal(new[] { "Bobby" }, Names(LocalDatabase.Search("GUID", bob, true)));
+            Ui.AnswerFileDialog(LocalDatabase.Import, backup);
+            Assert.Empty(Names(LocalDatabase.Search("GUID", bob, true)));
+            Assert.Contains("Alicia", Names(LocalDatabase.Load()));
+        }
+
+        [Fact]
         public void GlobalDatabaseRecordsAndSearchesInPages()
         {
             string bob, alice;

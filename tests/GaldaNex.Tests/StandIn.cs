@@ -196,6 +196,35 @@ namespace GaldaNex.Tests
         }
 
         /// <summary>
+        /// Runs an action that opens a file dialog, and answers it with the given file.
+        /// </summary>
+        public static void AnswerFileDialog(Action action, string file)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        List<Control> controls = All(dialog).ToList();
+                        controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        controls.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        /// <summary>
         /// Runs an action that may open modal dialogs (message boxes), closing each with the given
         /// answer; returns how many were shown.
         /// </summary>
