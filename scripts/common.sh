@@ -58,7 +58,12 @@ start_mariadb() {
             sleep 1
         done
     fi
+    # As on Debian's own MariaDB: no anonymous users, and root only through the socket, so that
+    # a private database with no user set (MySql.Data then logs in as the system's user) is refused.
     sql <<'SQL'
+DELETE FROM mysql.global_priv WHERE User='' OR (User='root' AND Host<>'localhost');
+FLUSH PRIVILEGES;
+ALTER USER 'root'@'localhost' IDENTIFIED VIA unix_socket;
 CREATE DATABASE IF NOT EXISTS rcon;
 CREATE USER IF NOT EXISTS 'rcon'@'localhost' IDENTIFIED BY 'PASSWORD_PLACEHOLDER';
 CREATE USER IF NOT EXISTS 'rcon'@'%' IDENTIFIED BY 'PASSWORD_PLACEHOLDER';

@@ -96,6 +96,8 @@ namespace GaldaNex
         {
             if (client != null)
             {
+                // The old client's disconnect would arrive after the new login.
+                client.BattlEyeDisconnected -= client_Disconnected;
                 client.Disconnect();
             }
             credentials = loginCredentials;
@@ -356,7 +358,9 @@ namespace GaldaNex
             }
             foreach (Player player in playerList.Players)
             {
-                string note = GetNote(player.Name, player.GUID, player.IP);
+                // The databases store a lobby player's name without " (Lobby)".
+                string name = player.Name.EndsWith("(Lobby)") ? player.Name.Remove(player.Name.Length - 8) : player.Name;
+                string note = GetNote(name, player.GUID, player.IP);
                 Post(() => SetPlayerColumn(player, 7, note ?? ""));
             }
         }

@@ -50,6 +50,7 @@ namespace GaldaNex
             this.autoSaveLogsCheck = new System.Windows.Forms.CheckBox();
             this.databaseTab = new System.Windows.Forms.TabPage();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.dbConnectionButton = new System.Windows.Forms.Button();
             this.databaseNameTextbox = new System.Windows.Forms.TextBox();
             this.passwordTextbox = new System.Windows.Forms.TextBox();
             this.portTextbox = new System.Windows.Forms.TextBox();
@@ -356,6 +357,7 @@ namespace GaldaNex
             // 
             // groupBox5
             // 
+            this.groupBox5.Controls.Add(this.dbConnectionButton);
             this.groupBox5.Controls.Add(this.databaseNameTextbox);
             this.groupBox5.Controls.Add(this.passwordTextbox);
             this.groupBox5.Controls.Add(this.portTextbox);
@@ -373,6 +375,16 @@ namespace GaldaNex
             this.groupBox5.TabIndex = 28;
             this.groupBox5.TabStop = false;
             this.groupBox5.Text = "Private Database Connection";
+            // 
+            // dbConnectionButton
+            // 
+            this.dbConnectionButton.Location = new System.Drawing.Point(225, 121);
+            this.dbConnectionButton.Name = "dbConnectionButton";
+            this.dbConnectionButton.Size = new System.Drawing.Size(108, 23);
+            this.dbConnectionButton.TabIndex = 38;
+            this.dbConnectionButton.Text = "Test Connection";
+            this.dbConnectionButton.UseVisualStyleBackColor = true;
+            this.dbConnectionButton.Click += new System.EventHandler(this.dbConnectionButton_Click);
             // 
             // databaseNameTextbox
             // 
@@ -498,6 +510,7 @@ namespace GaldaNex
             this.soundCheck.TabIndex = 42;
             this.soundCheck.Text = "Play Sound";
             this.soundCheck.UseVisualStyleBackColor = true;
+            this.soundCheck.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
             // 
             // ts3NotificationCheck
             // 
@@ -976,5 +989,6 @@ namespace GaldaNex
         private System.Windows.Forms.CheckBox soundCheck;
         private System.Windows.Forms.CheckBox ts3NotificationCheck;
         private System.Windows.Forms.Button tsConnectionButton;
+        private System.Windows.Forms.Button dbConnectionButton;
     }
 }

@@ -60,7 +60,18 @@ namespace GaldaNex
                 NewFile();
             }
 
-            XDocument Configuration = XDocument.Load(FilePath);
+            XDocument Configuration;
+            try
+            {
+                Configuration = XDocument.Load(FilePath);
+            }
+            catch (XmlException)
+            {
+                // A file that is not well-formed XML goes to Read's malformed-file handling, which
+                // sets it aside and writes a new one.
+                Read();
+                Configuration = XDocument.Load(FilePath);
+            }
             var fileVersionQuery = from a in Configuration.Elements("Settings").Attributes("Version") select a;
             // ElementAt(0) throws when the root has no Version attribute. Nothing here catches
             // that, so the exception escapes the static constructor and leaves the type unusable.
@@ -72,6 +83,11 @@ namespace GaldaNex
             {
                 VersionUpgrade();
             }
+
+            // Read comes after NewFile and VersionUpgrade, which bring the file into the shape Read
+            // expects, and before the database upgrades below, whose connections are built from
+            // the settings it reads.
+            Read();
 
             // This query runs over the document loaded before VersionUpgrade. Elements that the
             // upgrade added to the file are not seen here until Read loads it again.
@@ -112,9 +128,6 @@ namespace GaldaNex
                 privateDBUpgrade.Start();
             }
 
-            // Read comes last so that NewFile and VersionUpgrade have already brought the file
-            // into the shape Read expects.
-            Read();
         }
 
         /// <summary>
@@ -326,11 +339,12 @@ namespace GaldaNex
                 AutoWriteBans.Value = "False";
                 list.ElementAt(0).Add(AutoWriteBans);
 
-                XElement Database = new XElement("Database");
-                Database.Add(new XElement("Display").Value = DatabaseType.Local.ToString());
-                Database.Add(new XElement("SendGlobal").Value = "False");
-                Database.Add(new XElement("SendLocal").Value = "True");
-                Database.Add(new XElement("SendPrivate").Value = "False");
+                XElement Database = new XElement("Database", new XAttribute("Version", "1.2"));
+                Database.Add(new XElement("Display", DatabaseType.Local.ToString()));
+                Database.Add(new XElement("SendGlobal", "False"));
+                Database.Add(new XElement("SendLocal", "True"));
+                Database.Add(new XElement("SendPrivate", "False"));
+                Database.Add(new XElement("PrivateDBVersion", "1.0"));
 
                 list.ElementAt(0).Add(Database);
 
@@ -344,25 +358,28 @@ namespace GaldaNex
                 list.ElementAt(0).Add(Private);
 
                 XElement Logs = new XElement("Logs");
-                Logs.Add(new XElement("AutoSave").Value = "False");
-                Logs.Add(new XElement("SaveAll").Value = "False");
-                Logs.Add(new XElement("SaveChat").Value = "False");
-                Logs.Add(new XElement("SaveLog").Value = "False");
-                Logs.Add(new XElement("SavePath").Value = Environment.CurrentDirectory);
-                Logs.Add(new XElement("SaveTimestamps").Value = "False");
+                Logs.Add(new XElement("AutoSave", "False"));
+                Logs.Add(new XElement("SaveAll", "False"));
+                Logs.Add(new XElement("SaveChat", "False"));
+                Logs.Add(new XElement("SaveLog", "False"));
+                Logs.Add(new XElement("SavePath", Environment.CurrentDirectory));
+                Logs.Add(new XElement("SaveTimestamps", "False"));
 
                 list.ElementAt(0).Add(Logs);
+                list.ElementAt(0).Add(new XElement("TS3", new XAttribute("Host", "127.0.0.1"), new XAttribute("Port", "10011"), new XAttribute("Username", ""), new XAttribute("Password", ""), new XAttribute("serverID", "1")));
+                list.ElementAt(0).Add(new XElement("TS3Admins", new XAttribute("nickname", ""), new XAttribute("uniqueID", "")));
+                list.ElementAt(0).Add(new XElement("AdminName", ""));
 
                 XElement minimizeToTray = new XElement("MinimizeToTray");
                 minimizeToTray.Value = "False";
                 list.ElementAt(0).Add(minimizeToTray);
 
                 XElement Notifications = new XElement("Notifications");
-                Notifications.Add(new XAttribute("Cooldown", "15"));
-                Notifications.Add(new XAttribute("WindowFlash", "False"));
-                Notifications.Add(new XAttribute("TS3Notification", "False"));
-                Notifications.Add(new XAttribute("PlaySound", "False"));
-                Notifications.Add(new XAttribute("playerNotification", ""));
+                Notifications.Add(new XElement("Cooldown", "15"));
+                Notifications.Add(new XElement("WindowFlash", "False"));
+                Notifications.Add(new XElement("TS3Notification", "False"));
+                Notifications.Add(new XElement("PlaySound", "False"));
+                Notifications.Add(new XElement("playerNotification"));
 
                 list.ElementAt(0).Add(Notifications);
 
@@ -579,14 +596,14 @@ namespace GaldaNex
 
                 // The keyword text is split on commas and empty pieces are dropped. For example,
                 // "admin,,hack," yields two entries, "admin" and "hack".
+                // The list is rebuilt on every read, so a keyword removed from the file no longer
+                // notifies after the reload.
+                GaldaNex.Settings.Notifications.Notification = new List<string>();
                 try
                 {
                     string[] customNotification = GaldaNex.Settings.Notifications.customNotification.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);   
                     foreach (var keyword in customNotification)
                     {
-                        // Entries are added to the list created in the static constructor, and the
-                        // list is never cleared here. Each reload appends to what is already
-                        // there.
                         GaldaNex.Settings.Notifications.Notification.Add(keyword);
                     }
                 }
@@ -901,8 +918,7 @@ namespace GaldaNex
         }
 
         /// <summary>
-        /// Notification collects keywords from both sources Read uses. It is created once in the
-        /// static constructor and only ever added to.
+        /// Notification collects keywords from both sources Read uses. Every Read makes it anew.
         /// </summary>
         public static class Notifications
         {

@@ -18,11 +18,12 @@ namespace GaldaNex.Tests
             {
                 Ui.ChangeSettings(() =>
                 {
-                    Settings.Notifications.Notification.Add("admin");
+                    Settings.Notifications.keywords = "admin";
                     Settings.Notifications.Cooldown = 60;
                     // Sound stays off: with no sound card here, playing one can block.
                     Settings.Notifications.Flash = Settings.Notifications.TS3 = true;
                 });
+                Assert.True(Ui.WaitUntil(() => Settings.Notifications.Notification.Contains("admin")));
                 RichTextBox console = Reflect.Get<RichTextBox>(window, "consoleBox");
                 server.Type("Player #5 admin (127.0.0.9:2304) connected");
                 server.Type("(Global) Bob: is an admin on?");
@@ -34,6 +35,27 @@ namespace GaldaNex.Tests
                 Assert.False(teamSpeak.Printed("Eve Needs"));
                 Ui.ChangeSettings(() => Settings.Notifications.Flash = Settings.Notifications.TS3 = false);
                 window.Close();
+            }
+        }
+
+        [Fact]
+        public void KeywordRemovedFromTheSettingsNoLongerNotifies()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                Ui.ChangeSettings(() => Settings.Notifications.keywords = "admin,hacker");
+                Assert.True(Ui.WaitUntil(() => Settings.Notifications.Notification.Contains("hacker")));
+                Ui.ChangeSettings(() => Settings.Notifications.keywords = "admin");
+                Assert.True(Ui.WaitUntil(() => Settings.Notifications.customNotification == "admin"));
+                // The reload that read it is over once its lock is free.
+                lock (Reflect.Get<FileSystemWatcher>(typeof(Settings), "watcher"))
+                {
+                    Settings.playerName = null;
+                }
+                window.HandleMessage("(Global) Bob: hacker here");
+                Assert.Null(Settings.playerName);
+                window.HandleMessage("(Global) Eve: admin please");
+                Assert.Equal("Eve", Settings.playerName);
             }
         }
 
@@ -114,16 +136,18 @@ namespace GaldaNex.Tests
             using (MainWindow window = new MainWindow("127.0.0.1", port, "secret", "Zed"))
             {
                 Reflect.Get<ToolStripTextBox>(window, "favouriteNameBox").Text = "Test server " + port;
-                Ui.ChangeSettings(() => Reflect.Click(window, "addFavouriteMenuItem_Click"));
+                Ui.ChangeSettings(Reflect.Get<ToolStripMenuItem>(window, "addFavouriteMenuItem").PerformClick);
                 Favourite favourite = Settings.Favourites.Last();
                 Assert.Equal(new object[] { "Test server " + port, port, "secret" }, new object[] { favourite.Name, favourite.Port, favourite.Password });
 
                 ToolStripMenuItem menu = Reflect.Get<ToolStripMenuItem>(window, "favouritesMenu");
                 ToolStripItem item = menu.DropDownItems.Cast<ToolStripItem>().Last(i => i.Text == "Test server " + port);
-                Reflect.Call(window, "favouriteItem_Click", item, EventArgs.Empty);
+                item.PerformClick();
                 RichTextBox console = Reflect.Get<RichTextBox>(window, "consoleBox");
                 Assert.True(Ui.WaitUntil(() => console.Text.Contains("RCon admin #1")));
                 Assert.True(window.Connected);
+                // Connected again while connected: the old connection's end is not reported.
+                Assert.Equal("Connected to 127.0.0.1:" + port, Reflect.Get<ToolStripStatusLabel>(window, "statusLabel").Text);
                 window.Close();
             }
         }

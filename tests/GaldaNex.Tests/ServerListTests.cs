@@ -68,6 +68,9 @@ namespace GaldaNex.Tests
         [Fact]
         public void ListsFillAndShowLocations()
         {
+            // The local database keeps the lobby player Alice as "Alice", with a comment.
+            LocalDatabase.Send(new PlayerList("Players on server:\n[#] [IP Address]:[Port] [Ping] [GUID] [Name]\n------\n1   127.0.0.2:2304    47   fedcba9876543210fedcba9876543210(OK) Alice (Lobby)\n(1 players in total)\n"));
+            LocalDatabase.AddNote("plays fair", "Alice", "fedcba9876543210fedcba9876543210", "127.0.0.2");
             int port;
             using (StandIn.BattlEye(out port))
             using (MainWindow window = new MainWindow("127.0.0.1", port, "secret", "Zed"))
@@ -77,6 +80,7 @@ namespace GaldaNex.Tests
                 Assert.True(Ui.WaitUntil(() => players.Items.Count == 5 && admins.Items.Count == 1 && players.Items.Cast<ListViewItem>().All(item => item.SubItems[6].Text != "")));
                 Assert.Equal(new[] { "DE", "GB", "GB", "US", "NL" }, players.Items.Cast<ListViewItem>().Select(item => item.SubItems[6].Text));
                 Assert.Equal("Dora the Explorer", players.Items[3].SubItems[5].Text);
+                Assert.True(Ui.WaitUntil(() => players.Items[1].SubItems[7].Text == "plays fair"), players.Items[1].SubItems[5].Text);
                 window.Close();
             }
         }

@@ -16,6 +16,46 @@ namespace GaldaNex.Tests
         /// </summary>
         private static int ReadAsAtStart(string content, string version, Action check)
         {
+            int dialogs = 0;
+            WithFile(content, () =>
+            {
+                typeof(Settings).GetField("fileVersion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, version);
+                if (version != Settings.Version)
+                {
+                    Reflect.Call(typeof(Settings), "VersionUpgrade");
+                }
+                dialogs = Ui.AnswerDialogs(() => Reflect.Call(typeof(Settings), "Read"), DialogResult.OK);
+                check();
+            });
+            return dialogs;
+        }
+
+        /// <summary>
+        /// Starts Settings on the given file as the program does, in an application domain of its
+        /// own whose Settings have not been read yet, and returns what the start there leaves in
+        /// its "result"; afterwards a new default file is read here.
+        /// </summary>
+        private static object StartWith(string content, CrossAppDomainDelegate start)
+        {
+            object result = null;
+            WithFile(content, () =>
+            {
+                AppDomain domain = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+                try
+                {
+                    domain.DoCallBack(start);
+                    result = domain.GetData("result");
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+            });
+            return result;
+        }
+
+        private static void WithFile(string content, Action action)
+        {
             FileSystemWatcher watcher = Reflect.Get<FileSystemWatcher>(typeof(Settings), "watcher");
             watcher.EnableRaisingEvents = false;
             lock (watcher)
@@ -23,14 +63,7 @@ namespace GaldaNex.Tests
                 try
                 {
                     File.WriteAllText(Settings.FilePath, content);
-                    typeof(Settings).GetField("fileVersion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, version);
-                    if (version != Settings.Version)
-                    {
-                        Reflect.Call(typeof(Settings), "VersionUpgrade");
-                    }
-                    int dialogs = Ui.AnswerDialogs(() => Reflect.Call(typeof(Settings), "Read"), DialogResult.OK);
-                    check();
-                    return dialogs;
+                    action();
                 }
                 finally
                 {
@@ -79,6 +112,14 @@ namespace GaldaNex.Tests
                 Assert.Equal("True", upgraded.Element("MinimizeToTray").Value);
             }));
 
+            Assert.Equal(0, ReadAsAtStart("<Settings Version=\"1.0\"><LastConnection Host=\"127.0.0.1\" Port=\"2310\" Password=\"\" /><Favourites /></Settings>", "1.0", () =>
+            {
+                Assert.Equal(2310, Settings.LastLoginCredentials.Port);
+                Assert.Equal(DatabaseType.Local, Settings.Database.Display);
+                Assert.Equal(15, Settings.Notifications.Cooldown);
+                Assert.Equal(10011, Settings.TS3Connection.Port);
+            }));
+
             string aside = Path.Combine(Path.GetDirectoryName(Settings.FilePath), "Settings.old");
             File.Delete(aside);
             Assert.Equal(1, ReadAsAtStart("<Settings Version=\"1.4\"><Database>", "1.4", () =>
@@ -86,6 +127,37 @@ namespace GaldaNex.Tests
                 Assert.Equal("<Settings Version=\"1.4\"><Database>", File.ReadAllText(aside));
                 Assert.Equal("1.4", XDocument.Load(Settings.FilePath).Root.Attribute("Version").Value);
             }));
+        }
+
+        [Fact]
+        public void StartSetsAFileCutShortAside()
+        {
+            string aside = Path.Combine(Path.GetDirectoryName(Settings.FilePath), "Settings.old");
+            File.Delete(aside);
+            object dialogs = StartWith("<Settings Version=\"1.4\"><LastConnection", () =>
+                AppDomain.CurrentDomain.SetData("result", Ui.AnswerDialogs(() => Assert.NotNull(Settings.FilePath), DialogResult.OK)));
+            Assert.Equal(1, dialogs);
+            Assert.Equal("<Settings Version=\"1.4\"><LastConnection", File.ReadAllText(aside));
+        }
+
+        [Fact]
+        public void PrivateConnectionIsBuiltFromTheSettingsReadAtStart()
+        {
+            XDocument file = XDocument.Load(Settings.FilePath);
+            XElement privateDatabase = file.Root.Element("Private");
+            privateDatabase.SetAttributeValue("User", "private");
+            // A wrong password: the private upgrade at start finds no server to ask about.
+            privateDatabase.SetAttributeValue("Password", Crypto.EncryptToString("not the password"));
+            privateDatabase.SetAttributeValue("Database", "private");
+            file.Root.Element("Database").SetElementValue("PrivateDBVersion", "1.0");
+            object connection = StartWith(file.ToString(), () =>
+            {
+                Assert.NotNull(Settings.FilePath);
+                // The private upgrade that the start began builds the connection on its thread.
+                System.Threading.Thread.Sleep(1000);
+                AppDomain.CurrentDomain.SetData("result", PrivateDatabase.connectionString);
+            });
+            Assert.Contains("database=private;Uid=private;Pwd=not the password;", (string)connection);
         }
 
         [Fact]
@@ -122,11 +194,15 @@ namespace GaldaNex.Tests
                 Assert.Equal("guess", Reflect.Get<TextBox>(options, "ts3PasswordText").Text);
                 Assert.Equal("ts3 secret", Settings.TS3Connection.Password);
 
+                // The Database tab's button, clicked as the user does.
+                options.Show();
+                Reflect.Get<TabControl>(options, "ts3Admins").SelectedTab = Reflect.Get<TabPage>(options, "databaseTab");
+                Button dbConnectionButton = Reflect.Get<Button>(options, "dbConnectionButton");
                 string saved = PrivateDatabase.connectionString;
                 PrivateDatabase.connectionString = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=private";
-                Assert.Equal(1, Ui.AnswerDialogs(() => Reflect.Click(options, "dbConnectionButton_Click"), DialogResult.OK));
+                Assert.Equal(1, Ui.AnswerDialogs(dbConnectionButton.PerformClick, DialogResult.OK));
                 PrivateDatabase.connectionString = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=guess";
-                Assert.Equal(0, Ui.AnswerDialogs(() => Reflect.Click(options, "dbConnectionButton_Click"), DialogResult.OK));
+                Assert.Equal(0, Ui.AnswerDialogs(dbConnectionButton.PerformClick, DialogResult.OK));
                 PrivateDatabase.connectionString = saved;
             }
         }
