@@ -33,7 +33,9 @@ namespace GaldaNex.Tests
         /// <summary>
         /// Starts Settings on the given file as the program does, in an application domain of its
         /// own whose Settings have not been read yet, and returns what the start there leaves in
-        /// its "result"; afterwards a new default file is read here.
+        /// its "result"; afterwards a new default file is read here. The domain stays until the
+        /// run ends (under Mono, unloading one that showed a dialog takes 15 s), but stops
+        /// following the file.
         /// </summary>
         private static object StartWith(string content, CrossAppDomainDelegate start)
         {
@@ -48,7 +50,7 @@ namespace GaldaNex.Tests
                 }
                 finally
                 {
-                    AppDomain.Unload(domain);
+                    domain.DoCallBack(() => Reflect.Get<FileSystemWatcher>(typeof(Settings), "watcher").EnableRaisingEvents = false);
                 }
             });
             return result;
