@@ -322,15 +322,17 @@ namespace GaldaNex
             {
                 try
                 {
-                    conn.Open();
-
-                    MySqlCommand cmd = null;
                     // Only an exact empty search returns everything here. A non-exact empty search
-                    // becomes LIKE '%%', which matches every row whose column is not NULL.
+                    // becomes LIKE '%%', which matches every row whose column is not NULL. Load
+                    // opens its own connection, which the pool of one has only while this one is
+                    // not open.
                     if (exact && text == "")
                     {
                         return Load();
                     }
+                    conn.Open();
+
+                    MySqlCommand cmd = null;
                     if (exact)
                     {
                         // An unknown column leaves cmd null. The resulting NullReferenceException

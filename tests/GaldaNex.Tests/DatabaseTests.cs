@@ -127,6 +127,19 @@ namespace GaldaNex.Tests
 
             PrivateDatabase.AddNote("friendly", "Alicia", alice, "127.0.9.2");
             Assert.Equal("friendly", PrivateDatabase.GetNote("Alicia", alice, "127.0.9.2"));
+
+            // The Database tab's Load shows the whole table.
+            using (MainWindow window = new MainWindow())
+            {
+                Ui.ChangeSettings(() => Settings.Database.Display = DatabaseType.Private);
+                window.Show();
+                Reflect.Get<TabControl>(window, "tabControl").SelectedTab = Reflect.Get<TabPage>(window, "databaseTab");
+                Reflect.Get<Button>(window, "loadButton").PerformClick();
+                DataGridView grid = Reflect.Get<DataGridView>(window, "databaseGrid");
+                Assert.True(Ui.WaitUntil(() => grid.DataSource is DataTable shown && Names(shown).Contains("Alicia")));
+                Ui.ChangeSettings(() => Settings.Database.Display = DatabaseType.Local);
+                window.Close();
+            }
         }
     }
 }
