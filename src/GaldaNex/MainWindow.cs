@@ -73,7 +73,9 @@ namespace GaldaNex
         {
             if (admin != null)
             {
+                // Saved at once: a reload of the file that an earlier save started would undo it.
                 Settings.AdminName.adminName = admin;
+                Settings.Write();
             }
             try
             {

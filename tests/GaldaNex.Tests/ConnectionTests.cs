@@ -25,8 +25,6 @@ namespace GaldaNex.Tests
                         Assert.False(window.Connected);
                     }
                 }
-                // A reload of Settings.xml that an earlier save started would undo the admin name.
-                System.Threading.Thread.Sleep(1500);
                 using (MainWindow window = Program.CreateWindow(new[] { ip, portArg, "-password=secret", "-admin=Zed" }))
                 {
                     Assert.True(window.Connected);
