@@ -127,7 +127,6 @@ namespace GaldaNex
                 Thread privateDBUpgrade = new Thread(() => PrivateDatabase.Upgrade());
                 privateDBUpgrade.Start();
             }
-
         }
 
         /// <summary>
