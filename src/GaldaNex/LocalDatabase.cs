@@ -65,11 +65,12 @@ namespace GaldaNex
                     XDocument x = XDocument.Load(Settings.FilePath);
 
                     // Reads the Database element of the settings file. It must exist, since
-                    // ElementAt(0) throws otherwise and the outer catch skips the whole upgrade.
+                    // ElementAt(0) throws otherwise and the outer catch skips the whole upgrade. A
+                    // missing Version attribute gives null; it is added below.
                     IEnumerable<XElement> settings = from xml2 in x.Elements("Settings").Elements("Database")
                                                      select xml2;
 
-                    string version = settings.ElementAt<XElement>(0).Attribute("Version").Value;
+                    string version = (string)settings.ElementAt<XElement>(0).Attribute("Version");
 
                     connection.Open();
 
@@ -97,8 +98,9 @@ namespace GaldaNex
 
                     try
                     {
-                        // The catch covers tables that already have the Comment column.
-                        using (SqlCeCommand cmd3 = new SqlCeCommand("ALTER TABLE Players ADD COLUMN Comment NVARCHAR (128)", connection))
+                        // The catch covers tables that already have the Comment column. SQL Server
+                        // Compact takes ADD with no COLUMN keyword.
+                        using (SqlCeCommand cmd3 = new SqlCeCommand("ALTER TABLE Players ADD Comment NVARCHAR (128)", connection))
                         {
                             cmd3.ExecuteNonQuery();
                         }                        
@@ -408,14 +410,15 @@ namespace GaldaNex
                 {
                     if (File.Exists(filePath))
                     {
-                        // The current database is kept as Database.sdf.old before the chosen file
-                        // is copied into its place.
-                        File.Move(filePath, string.Format("{0}.old", filePath));
+                        // The current database is kept as Database.sdf.old, in place of the one
+                        // an earlier import kept, and stays live until the chosen file is copied
+                        // over it.
+                        File.Copy(filePath, string.Format("{0}.old", filePath), true);
                     }
                     
                     // The copied file is used by later connections as it is. No schema check or
                     // upgrade runs here.
-                    File.Copy(ofd.FileName, filePath);
+                    File.Copy(ofd.FileName, filePath, true);
                 }
             }
             catch

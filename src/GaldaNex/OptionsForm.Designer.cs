@@ -680,7 +680,6 @@ namespace GaldaNex
             // 
             // tsConnectionButton
             // 
-            this.tsConnectionButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.tsConnectionButton.Location = new System.Drawing.Point(225, 116);
             this.tsConnectionButton.Name = "tsConnectionButton";
             this.tsConnectionButton.Size = new System.Drawing.Size(108, 23);

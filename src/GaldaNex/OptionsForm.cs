@@ -277,7 +277,8 @@ namespace GaldaNex
             Settings.Database.SendPrivate = sendPrivateCheck.Checked;
 
             // Address and port are parsed in one block. If the address fails to parse, the port is
-            // not updated either, and both keep their previous values.
+            // not updated either, and both keep their previous values; the user is told, and Apply
+            // stays enabled for the unsaved change.
             try
             {
                 Settings.Database.PrivateAddress = IPAddress.Parse(serverAddressTextbox.Text);
@@ -285,6 +286,8 @@ namespace GaldaNex
             }
             catch
             {
+                applyButton.Enabled = true;
+                MessageBox.Show(this, "The private database's address or port is not valid.");
             }
 
             Settings.Database.PrivateUser = usernameTextbox.Text;
@@ -302,6 +305,8 @@ namespace GaldaNex
             }
             catch
             {
+                applyButton.Enabled = true;
+                MessageBox.Show(this, "The TeamSpeak address or port is not valid.");
             }
 
             Settings.TS3Connection.Username = ts3UsernameTextbox.Text;
@@ -481,8 +486,8 @@ namespace GaldaNex
 
         private void dbConnectionButton_Click(object sender, EventArgs e)
         {
-            // The test opens a connection from PrivateDatabase.connectionString and shows a
-            // message only if the connection reaches the Open state.
+            // The test opens a connection from PrivateDatabase.connectionString and shows
+            // "Connection Open" if the connection reaches the Open state, or the error if it fails.
             using (MySqlConnection conn = new MySqlConnection(PrivateDatabase.connectionString))
             {
                 try
@@ -490,9 +495,9 @@ namespace GaldaNex
                     conn.Open();
                     if (conn.State == System.Data.ConnectionState.Open) { MessageBox.Show("Connection Open"); conn.Close(); }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
             }
         }

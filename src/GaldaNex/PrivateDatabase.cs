@@ -58,8 +58,13 @@ namespace GaldaNex
                                            select b;
 
                     // If the settings file has no Settings/Database/PrivateDBVersion element, this
-                    // throws and the whole upgrade is skipped.
+                    // throws and the whole upgrade is skipped; a schema already at 1.1 is left
+                    // alone.
                     var privateDbVersion = databaseElements.ElementAt(0).Element("PrivateDBVersion").Value;
+                    if (privateDbVersion == "1.1")
+                    {
+                        return;
+                    }
                     conn.Open();
                     try
                     {
@@ -271,13 +276,12 @@ namespace GaldaNex
                             }
                         }
 
-                        // Name is part of the match, so a known pair seen under a new name keeps
-                        // its old name and LastSeen.
-                        using (MySqlCommand cmd = new MySqlCommand("UPDATE Players SET LastSeen = @LastSeen WHERE Name = @Name AND GUID = @GUID AND IP = @IP ", conn))
+                        // The row is found by its (GUID, IP) pair, as the unique key does, so a
+                        // known pair seen under a new name keeps its old name but gets its LastSeen.
+                        using (MySqlCommand cmd = new MySqlCommand("UPDATE Players SET LastSeen = @LastSeen WHERE GUID = @GUID AND IP = @IP ", conn))
                         {
                             cmd.Parameters.AddRange(new[]
                             {
-                                new MySqlParameter("@Name",     name),
                                 new MySqlParameter("@GUID",     player.GUID),
                                 new MySqlParameter("@IP",       player.IP),
                                 new MySqlParameter("@LastSeen", DateTime.Now)

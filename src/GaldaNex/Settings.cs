@@ -398,7 +398,7 @@ namespace GaldaNex
                 XElement Private = new XElement("Private");
                 Private.Add(new XAttribute("Host", "127.0.0.1"));
                 Private.Add(new XAttribute("Port", "3306"));
-                Private.Add(new XAttribute("Username", ""));
+                Private.Add(new XAttribute("User", ""));
                 Private.Add(new XAttribute("Password", ""));
                 Private.Add(new XAttribute("Database", ""));
                 list.ElementAt(0).Add(Private);
@@ -678,11 +678,11 @@ namespace GaldaNex
 
                 if (File.Exists(FilePath))
                 {
-                    // File.Move throws if Settings.old already exists. The error is swallowed, and
-                    // NewFile then overwrites the bad file in place.
+                    // A Settings.old from an earlier malformed file is replaced. Any error is
+                    // swallowed, and NewFile then overwrites the bad file in place.
                     try
                     {
-                        File.Move(FilePath, Path.Combine(folderPath, "Settings.old"));
+                        File.Copy(FilePath, Path.Combine(folderPath, "Settings.old"), true);
                     }
                     catch
                     {

@@ -1,7 +1,8 @@
 // Stand-in for Microsoft SQL Server Compact (System.Data.SqlServerCe), which does not run on
 // Linux: only the members LocalDatabase calls, handing the work to SQLite through Mono.Data.Sqlite.
 // The SQL is taken as SQL Server Compact takes it: an "int IDENTITY" column numbers new rows
-// itself, ADD CONSTRAINT ... UNIQUE becomes a unique index, and a repeat of a UNIQUE key throws.
+// itself, ADD CONSTRAINT ... UNIQUE becomes a unique index, a repeat of a UNIQUE key throws, and
+// ALTER TABLE ... ADD COLUMN is refused (SQL Server Compact's ADD takes no COLUMN keyword).
 using System;
 using System.Data;
 using System.IO;
@@ -99,6 +100,7 @@ namespace System.Data.SqlServerCe
     public sealed class SqlCeCommand : IDisposable
     {
         private static readonly Regex identity = new Regex(@"\bint\s+IDENTITY(\s*\(\s*\d+\s*,\s*\d+\s*\))?", RegexOptions.IgnoreCase);
+        private static readonly Regex addColumn = new Regex(@"^\s*ALTER\s+TABLE\s+\w+\s+ADD\s+COLUMN\b", RegexOptions.IgnoreCase);
         private static readonly Regex addUnique = new Regex(@"^\s*ALTER\s+TABLE\s+(\w+)\s+ADD\s+CONSTRAINT\s+(\w+)\s+UNIQUE\s*(\(.*\))\s*$", RegexOptions.IgnoreCase);
 
         internal readonly SqliteCommand Inner;
@@ -139,6 +141,10 @@ namespace System.Data.SqlServerCe
             if (sql == null)
             {
                 throw new ArgumentNullException("commandText");
+            }
+            if (addColumn.IsMatch(sql))
+            {
+                throw new InvalidOperationException("SQL Server Compact's ALTER TABLE ... ADD takes no COLUMN keyword.");
             }
             sql = identity.Replace(sql, "INTEGER");
             return addUnique.Replace(sql, "CREATE UNIQUE INDEX $2 ON $1 $3");

@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Mono.Data.Sqlite;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -53,7 +54,15 @@ namespace GaldaNex.Tests
                 new SqliteCommand("DROP TABLE IF EXISTS Players; CREATE TABLE Players(ID INTEGER PRIMARY KEY, Name NVARCHAR(24), GUID NVARCHAR(32), IP NVARCHAR(128)); " +
                     "INSERT INTO Players(Name,GUID,IP) VALUES('Old','00000000000000000000000000000000','10.0.0.1'); INSERT INTO Players(Name,GUID,IP) VALUES('Old','00000000000000000000000000000000','10.0.0.1');", old).ExecuteNonQuery();
             }
+            // A settings file whose Database element has no Version yet: the first upgrade.
+            lock (Reflect.Get<FileSystemWatcher>(typeof(Settings), "watcher"))
+            {
+                XDocument settings = XDocument.Load(Settings.FilePath);
+                settings.Root.Element("Database").Attribute("Version").Remove();
+                settings.Save(Settings.FilePath);
+            }
             Assert.Equal(1, Ui.AnswerDialogs(LocalDatabase.Upgrade, DialogResult.OK));
+            Assert.Equal("1.2", XDocument.Load(Settings.FilePath).Root.Element("Database").Attribute("Version").Value);
             Assert.Equal(new[] { "Old" }, Names(LocalDatabase.Search("Name", "Old", true)));
 
             string bob, alice;
@@ -80,11 +89,19 @@ namespace GaldaNex.Tests
             Ui.AnswerFileDialog(LocalDatabase.Export, backup);
             Assert.True(File.Exists(backup));
 
-            LocalDatabase.Send(Players(out bob, out alice));
-            Assert.Equal(new[] { "Bobby" }, Names(LocalDatabase.Search("GUID", bob, true)));
-            Ui.AnswerFileDialog(LocalDatabase.Import, backup);
-            Assert.Empty(Names(LocalDatabase.Search("GUID", bob, true)));
-            Assert.Contains("Alicia", Names(LocalDatabase.Load()));
+            // Imported twice: the second import replaces the first one's kept copy.
+            using (MainWindow window = new MainWindow())
+            {
+                ToolStripMenuItem import = Reflect.Get<ToolStripMenuItem>(window, "importMenuItem");
+                for (int i = 0; i < 2; i++)
+                {
+                    LocalDatabase.Send(Players(out bob, out alice));
+                    Assert.Equal(new[] { "Bobby" }, Names(LocalDatabase.Search("GUID", bob, true)));
+                    Ui.AnswerFileDialog(import.PerformClick, backup);
+                    Assert.Empty(Names(LocalDatabase.Search("GUID", bob, true)));
+                    Assert.Contains("Alicia", Names(LocalDatabase.Load()));
+                }
+            }
         }
 
         [Fact]
@@ -124,6 +141,11 @@ namespace GaldaNex.Tests
             Assert.NotEqual(DBNull.Value, table.Rows[0]["LastSeen"]);
             Assert.Equal(new[] { "Alicia" }, Names(PrivateDatabase.Search("Name", "lici", false)));
             Assert.Equal(new[] { "Bobby" }, Names(PrivateDatabase.Search("IP", "127.0.9.1", true)));
+
+            // Bobby under a new name is still seen.
+            Execute(PrivateConnection, "UPDATE Players SET LastSeen = 'long ago' WHERE GUID = '" + bob + "'");
+            PrivateDatabase.Send(new PlayerList(string.Format("Players on server:\n[#]\n------\n0   127.0.9.1:2304    31   {0}(OK) Robert\n(1 players in total)\n", bob)));
+            Assert.NotEqual("long ago", PrivateDatabase.Search("GUID", bob, true).Rows[0]["LastSeen"]);
 
             PrivateDatabase.AddNote("friendly", "Alicia", alice, "127.0.9.2");
             Assert.Equal("friendly", PrivateDatabase.GetNote("Alicia", alice, "127.0.9.2"));

@@ -108,10 +108,12 @@ namespace GaldaNex.Tests
                 Assert.Equal(DatabaseType.Global, Settings.Database.Display);
                 Assert.False(Settings.Database.SendPrivate);
                 Settings.FormControl.minimizeToTray = true;
+                Settings.Database.PrivateDatabase = "players";
                 Settings.Write();
                 XElement upgraded = XDocument.Load(Settings.FilePath).Root;
                 Assert.Equal("1.4", upgraded.Attribute("Version").Value);
                 Assert.Equal("True", upgraded.Element("MinimizeToTray").Value);
+                Assert.Equal("players", upgraded.Element("Private").Attribute("Database").Value);
             }));
 
             Assert.Equal(0, ReadAsAtStart("<Settings Version=\"1.0\"><LastConnection Host=\"127.0.0.1\" Port=\"2310\" Password=\"\" /><Favourites /></Settings>", "1.0", () =>
@@ -122,8 +124,9 @@ namespace GaldaNex.Tests
                 Assert.Equal(10011, Settings.TS3Connection.Port);
             }));
 
+            // A Settings.old from an earlier malformed file is replaced.
             string aside = Path.Combine(Path.GetDirectoryName(Settings.FilePath), "Settings.old");
-            File.Delete(aside);
+            File.WriteAllText(aside, "an earlier file");
             Assert.Equal(1, ReadAsAtStart("<Settings Version=\"1.4\"><Database>", "1.4", () =>
             {
                 Assert.Equal("<Settings Version=\"1.4\"><Database>", File.ReadAllText(aside));
@@ -188,23 +191,27 @@ namespace GaldaNex.Tests
             using (StandIn teamSpeak = StandIn.TeamSpeak())
             using (OptionsForm options = new OptionsForm())
             {
-                Assert.Equal(1, Ui.AnswerDialogs(() => Reflect.Click(options, "tsConnectionButton_Click"), DialogResult.OK));
+                // The TeamSpeak tab's button, clicked as the user does; the dialog stays open.
+                options.Show();
+                Reflect.Get<TabControl>(options, "ts3Admins").SelectedTab = Reflect.Get<TabPage>(options, "ts3Tab");
+                Button tsConnectionButton = Reflect.Get<Button>(options, "tsConnectionButton");
+                Assert.Equal(1, Ui.AnswerDialogs(tsConnectionButton.PerformClick, DialogResult.OK));
                 Assert.True(teamSpeak.WaitFor("message to Admin: You have successfully connected to teamspeak"));
+                Assert.Equal(DialogResult.None, options.DialogResult);
 
                 Reflect.Get<TextBox>(options, "ts3PasswordText").Text = "guess";
-                Assert.Equal(1, Ui.AnswerDialogs(() => Reflect.Click(options, "tsConnectionButton_Click"), DialogResult.OK));
+                Assert.Equal(1, Ui.AnswerDialogs(tsConnectionButton.PerformClick, DialogResult.OK));
                 Assert.Equal("guess", Reflect.Get<TextBox>(options, "ts3PasswordText").Text);
                 Assert.Equal("ts3 secret", Settings.TS3Connection.Password);
 
-                // The Database tab's button, clicked as the user does.
-                options.Show();
+                // The Database tab's button: a connection that opens, and one that fails.
                 Reflect.Get<TabControl>(options, "ts3Admins").SelectedTab = Reflect.Get<TabPage>(options, "databaseTab");
                 Button dbConnectionButton = Reflect.Get<Button>(options, "dbConnectionButton");
                 string saved = PrivateDatabase.connectionString;
                 PrivateDatabase.connectionString = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=private";
                 Assert.Equal(1, Ui.AnswerDialogs(dbConnectionButton.PerformClick, DialogResult.OK));
                 PrivateDatabase.connectionString = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=guess";
-                Assert.Equal(0, Ui.AnswerDialogs(dbConnectionButton.PerformClick, DialogResult.OK));
+                Assert.Equal(1, Ui.AnswerDialogs(dbConnectionButton.PerformClick, DialogResult.OK));
                 PrivateDatabase.connectionString = saved;
             }
         }
