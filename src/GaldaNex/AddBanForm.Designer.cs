@@ -108,6 +108,7 @@ namespace GaldaNex
             // 
             // comboTempUnit
             // 
+            this.comboTempUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboTempUnit.Enabled = false;
             this.comboTempUnit.FormattingEnabled = true;
             this.comboTempUnit.Items.AddRange(new object[] {

@@ -17,15 +17,23 @@ namespace GaldaNex
         {
             Bans = new List<Ban>();
 
-            // Only the text after the first three non-empty lines is parsed as ban list content.
+            // Only the text after the first three non-empty lines is parsed as ban list content; a
+            // reply with no more lines than that holds no bans, and the list stays invalid.
             string[] split = raw.Split(new char[] { '\n' }, 4, StringSplitOptions.RemoveEmptyEntries);
+            if (split.Length < 4)
+                return;
             List<string> bansplit = banSplitter.Split(split[3]).Where(s => !String.IsNullOrEmpty(s)).ToList();
 
             for (int index = 0; index < bansplit.Count; index++)
             {
-                // Drops every line up to the "GUID Bans:" heading plus the two lines after it.
+                // Drops every line up to the "GUID Bans:" heading plus the two lines after it, then
+                // looks at what is left from its first line, which may be none.
                 if (bansplit[index].Contains("GUID Bans:"))
+                {
                     bansplit.RemoveRange(0, index + 3);
+                    index = -1;
+                    continue;
+                }
 
                 // Player list text means this is not a ban list, so Valid stays false and no bans
                 // are kept.

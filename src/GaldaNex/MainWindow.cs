@@ -183,7 +183,7 @@ namespace GaldaNex
             }
             catch (Exception ex)
             {
-                // BanList throws on an answer of fewer than four lines.
+                // BanList throws on a "GUID Bans:" heading without its two header lines after it.
                 WriteConsole(ex.Message);
             }
             WriteConsole(message);
@@ -754,6 +754,11 @@ namespace GaldaNex
             Post(() =>
             {
                 updateProgressBar.Visible = false;
+                if (e.Error != null)
+                {
+                    statusLabel.Text = string.Format("Version {0} could not be downloaded: {1}", Updater.NewVersion, e.Error.Message);
+                    return;
+                }
                 statusLabel.Text = string.Format("Version {0} is ready to install.", Updater.NewVersion);
                 DialogResult answer = MessageBox.Show(this, string.Format("Version {0} has been downloaded and is installed when you exit.\nRestart afterwards?", Updater.NewVersion), "Update", MessageBoxButtons.YesNo);
                 Updater.Restart = answer == DialogResult.Yes;

@@ -88,8 +88,9 @@ namespace GaldaNex
                     }
                     catch
                     {
-                        // DISREGARD FALSE ERROR OUTPUT
-                        return;
+                        // DISREGARD FALSE ERROR OUTPUT: a row that can't be read is skipped, and the
+                        // rows after it are still read.
+                        continue;
                     }
                 }
             }
@@ -98,8 +99,8 @@ namespace GaldaNex
 
             }
 
-            // Runs once parsing stops, including after an early return or a caught failure, over
-            // whatever players were added.
+            // Runs once parsing stops, including after a caught failure, over whatever players
+            // were added.
             Parallel.ForEach(Players, p =>
             {
                 GetLocationCode(p);

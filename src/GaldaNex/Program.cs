@@ -37,9 +37,14 @@ namespace GaldaNex
             {
                 foreach (string arg in args)
                 {
-                    // Arguments take the form "-name=value"; a value containing '=' is cut at the
-                    // first one, and an argument without a value throws when split[1] is read.
-                    string[] split = arg.Split(new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+                    // Arguments take the form "-name=value"; only the first '=' splits, so a value
+                    // may hold more of them. An argument without one stops parsing, as an unknown
+                    // switch does.
+                    string[] split = arg.Split(new char[] { '=' }, 2);
+                    if (split.Length < 2)
+                    {
+                        break;
+                    }
                     if (split[0].ToLower() == "-port")
                     {
                         try

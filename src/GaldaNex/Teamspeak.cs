@@ -8,25 +8,23 @@ namespace GaldaNex
         public static class TS3Connection
         {
             /// <summary>
-            /// These fields are read from Settings once, the first time this class is touched, so
-            /// later changes to the saved connection settings only take effect after the
-            /// application restarts.
+            /// These are read from Settings on every use, so a saved change to the connection
+            /// settings takes effect with the next message.
             /// </summary>
-            public static string Username = Settings.TS3Connection.Username;
-            public static string Password = Settings.TS3Connection.Password;
-            public static string Address = Settings.TS3Connection.Host.ToString();
+            public static string Username { get { return Settings.TS3Connection.Username; } }
+            public static string Password { get { return Settings.TS3Connection.Password; } }
+            public static string Address { get { return Settings.TS3Connection.Host.ToString(); } }
             /// <summary>
             /// Port and server ID go through ToString and Parse, so a stored value outside the
-            /// ushort or uint range throws here while the class is being initialised.
+            /// ushort or uint range throws when it is read.
             /// </summary>
-            public static ushort Port = ushort.Parse(Settings.TS3Connection.Port.ToString());
-            public static uint ServerID = uint.Parse(Settings.TS3Connection.serverID.ToString());
+            public static ushort Port { get { return ushort.Parse(Settings.TS3Connection.Port.ToString()); } }
+            public static uint ServerID { get { return uint.Parse(Settings.TS3Connection.serverID.ToString()); } }
             public static string getPlayerCLID;
 
             /// <summary>
-            /// An explicit static constructor makes the field initialisers run on first access to
-            /// TS3Connection. That first access happens inside the callers' try blocks, so a parse
-            /// failure is caught there.
+            /// The values are read inside the callers' try blocks, so a parse failure is caught
+            /// there.
             /// </summary>
             static TS3Connection()
             {
@@ -40,8 +38,7 @@ namespace GaldaNex
         /// </summary>
         public static void AdminNotification()
         {
-            // The guard checks the live Settings values, but the connection uses the cached copies
-            // in TS3Connection. Both must agree for the guard to mean anything.
+            // The guard checks the same live Settings values that TS3Connection hands on.
             if (Settings.TS3Connection.Host != null && Settings.TS3Connection.Port != 0 && Settings.TS3Connection.Username != "" && Settings.TS3Connection.Password != "")
             {
                 try

@@ -36,7 +36,7 @@ namespace GaldaNex
         public static event DownloadProgressChangedEventHandler DownloadProgressChanged;
 
         /// <summary>
-        /// Fires when the download is complete
+        /// Fires when the download is complete, or has failed (its Error then says why)
         /// </summary>
         public static event AsyncCompletedEventHandler DownloadComplete;
 
@@ -181,11 +181,15 @@ namespace GaldaNex
         /// <param name="e"></param>
         private static void DownloadCompletePrivate(object sender, AsyncCompletedEventArgs e)
         {
-            // Return if the download wasn't completed in the first place.
-            if(e.Cancelled)
+            // Return if the download wasn't completed in the first place; a failed one is reported.
+            if(e.Cancelled || e.Error != null)
             {
                 UpdateReady = false;
                 DownloadActive = false;
+                if (e.Error != null && DownloadComplete != null)
+                {
+                    DownloadComplete(sender, e);
+                }
                 return;
             }
 
@@ -205,10 +209,15 @@ namespace GaldaNex
                     DownloadComplete(sender, e);
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 UpdateReady = false;
                 DownloadActive = false;
+
+                if (DownloadComplete != null)
+                {
+                    DownloadComplete(sender, new AsyncCompletedEventArgs(ex, false, null));
+                }
             }
         }
     }

@@ -11,21 +11,29 @@ namespace GaldaNex.Tests
         [Fact]
         public void StartsConnectedOnlyWithAddressPortAndPassword()
         {
-            int port;
-            using (StandIn server = StandIn.BattlEye(out port))
+            // A password may hold '=' signs.
+            int port = StandIn.FreePort();
+            using (StandIn server = new StandIn("battleye_server.py", port.ToString(), "se=cret="))
             {
                 string ip = "-ip=127.0.0.1", portArg = "-port=" + port;
                 foreach (string[] args in new[] {
                     new[] { ip, portArg },
-                    new[] { "-verbose", ip, portArg, "-password=secret" },
-                    new[] { ip, "-port=x", "-password=secret" } })
+                    new[] { "-verbose", ip, portArg, "-password=se=cret=" },
+                    new[] { ip, "-port=x", "-password=se=cret=" } })
                 {
                     using (MainWindow window = Program.CreateWindow(args))
                     {
                         Assert.False(window.Connected);
                     }
                 }
-                using (MainWindow window = Program.CreateWindow(new[] { ip, portArg, "-password=secret", "-admin=Zed" }))
+                // A reload of the file, which the first start begins, may not land between the
+                // -admin name and its save.
+                MainWindow connected;
+                lock (Reflect.Get<System.IO.FileSystemWatcher>(typeof(Settings), "watcher"))
+                {
+                    connected = Program.CreateWindow(new[] { ip, portArg, "-password=se=cret=", "-admin=Zed" });
+                }
+                using (MainWindow window = connected)
                 {
                     Assert.True(window.Connected);
                     XElement saved = XDocument.Load(Settings.FilePath).Root;

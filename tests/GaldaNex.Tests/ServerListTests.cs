@@ -62,6 +62,13 @@ namespace GaldaNex.Tests
                 AdminList adminList = new AdminList(answers[2]);
                 Assert.Equal("127.0.0.1", adminList.Admins.Single().IP);
                 Assert.False(new BanList("Players on server:\n[#]\n---\nPlayers on server:\n").Valid);
+
+                // No bans: a reply of its header alone, or a heading with only its two header lines.
+                Assert.Empty(new BanList("GUID Bans:\n[#] [GUID] [Minutes left] [Reason]\n----\n").Bans);
+                Assert.False(new BanList("RCon:\n\nbans\n---\nGUID Bans:\n[#] [GUID] [Minutes left] [Reason]\n----\n").Valid);
+                // A player row that can't be read is skipped, and the rows after it are still read.
+                Assert.Equal(new[] { "Alice" }, new PlayerList("Players on server:\n[#]\n----\n0   127.0.0.1:2304    31   0123456789abcdef0123456789abcdef(OK)\n" +
+                    "1   127.0.0.2:2304    47   fedcba9876543210fedcba9876543210(OK) Alice\n(2 players in total)\n").Players.Select(p => p.Name));
             }
         }
 

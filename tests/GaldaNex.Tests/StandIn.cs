@@ -8,9 +8,25 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit.Sdk;
+
+[assembly: GaldaNex.Tests.KeepTestContext]
 
 namespace GaldaNex.Tests
 {
+    /// <summary>
+    /// A control made on a test's thread would put Windows Forms' synchronization context there,
+    /// and what a web request started on that thread hands back would wait for it to pump messages,
+    /// which it no longer does once its test is over. Tests keep xunit's context.
+    /// </summary>
+    sealed class KeepTestContextAttribute : BeforeAfterTestAttribute
+    {
+        public override void Before(MethodInfo methodUnderTest)
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+    }
+
     /// <summary>
     /// A stand-in server from stubs/ run for one test; the lines it prints are collected.
     /// </summary>
@@ -59,8 +75,7 @@ namespace GaldaNex.Tests
         }
 
         /// <summary>
-        /// Teamspeak reads its connection from Settings once per process, so every test's TS3
-        /// stand-in listens on this one port.
+        /// Every test's TS3 stand-in listens on this one port.
         /// </summary>
         private static readonly int teamSpeakPort = FreePort();
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -15,7 +16,9 @@ namespace GaldaNex.Tests
             Version current = MainWindow.RConVersion;
             Version newer = new Version(current.Major, current.Minor, current.Build, current.Revision + 1);
             string log = Path.Combine(Path.GetDirectoryName(Updater.UpdaterFile), "Updater.log");
+            string package = Path.Combine(folder, "EPMRCon " + newer + ".zip");
             File.Delete(log);
+            File.Delete(package);
             try
             {
                 File.WriteAllText(version, current + "\n");
@@ -25,9 +28,19 @@ namespace GaldaNex.Tests
                 File.WriteAllText(version, new Version(current.Major, current.Minor - 1, 28, 9) + "\n");
                 Assert.False(Updater.IsUpdateAvailable());
 
-                // The window checks at start, downloads, and asks whether to restart afterwards.
+                // A package the server doesn't have is reported, not made ready.
                 File.WriteAllText(version, newer + "\n");
-                File.WriteAllText(Path.Combine(folder, "EPMRCon " + newer + ".zip"), "the update");
+                AsyncCompletedEventArgs failed = null;
+                AsyncCompletedEventHandler handler = (sender, e) => failed = e;
+                Updater.DownloadComplete += handler;
+                Assert.True(Updater.IsUpdateAvailable());
+                Assert.True(Ui.WaitUntil(() => failed != null));
+                Updater.DownloadComplete -= handler;
+                Assert.NotNull(failed.Error);
+                Assert.False(Updater.UpdateReady);
+
+                // The window checks at start, downloads, and asks whether to restart afterwards.
+                File.WriteAllText(package, "the update");
                 using (MainWindow window = new MainWindow())
                 {
                     window.Show();
@@ -40,6 +53,7 @@ namespace GaldaNex.Tests
             finally
             {
                 File.Delete(version);
+                File.Delete(package);
                 // Later windows of this run have no update to hand on.
                 typeof(Updater).GetProperty("UpdateReady").SetValue(null, false);
             }
