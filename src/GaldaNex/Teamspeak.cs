@@ -16,19 +16,11 @@ namespace GaldaNex
             public static string Address { get { return Settings.TS3Connection.Host.ToString(); } }
             /// <summary>
             /// Port and server ID go through ToString and Parse, so a stored value outside the
-            /// ushort or uint range throws when it is read.
+            /// ushort or uint range throws when it is read, inside the callers' try blocks.
             /// </summary>
             public static ushort Port { get { return ushort.Parse(Settings.TS3Connection.Port.ToString()); } }
             public static uint ServerID { get { return uint.Parse(Settings.TS3Connection.serverID.ToString()); } }
             public static string getPlayerCLID;
-
-            /// <summary>
-            /// The values are read inside the callers' try blocks, so a parse failure is caught
-            /// there.
-            /// </summary>
-            static TS3Connection()
-            {
-            }
         }
 
         /// <summary>
