@@ -75,26 +75,23 @@ namespace GaldaNex.Tests
         }
 
         /// <summary>
-        /// Every test's TS3 stand-in listens on this one port.
-        /// </summary>
-        private static readonly int teamSpeakPort = FreePort();
-
-        /// <summary>
-        /// Starts the TS3 ServerQuery stand-in and points Settings at it, with the admin's client.
+        /// Starts the TS3 ServerQuery stand-in on a free port and points Settings at it, with the
+        /// admin's client.
         /// </summary>
         public static StandIn TeamSpeak()
         {
+            int port = FreePort();
             Ui.ChangeSettings(() =>
             {
                 Settings.TS3Connection.Host = IPAddress.Loopback;
-                Settings.TS3Connection.Port = teamSpeakPort;
+                Settings.TS3Connection.Port = port;
                 Settings.TS3Connection.Username = "serveradmin";
                 Settings.TS3Connection.Password = "ts3 secret";
                 Settings.TS3Connection.serverID = 1;
                 Settings.TS3Connection.uniqueID = "ADMIN/UID=";
                 Settings.TS3Connection.NickName = "Admin";
             });
-            return new StandIn("ts3_server.py", teamSpeakPort.ToString(), "serveradmin", "ts3 secret", "OTHER=Other", "ADMIN/UID==Admin");
+            return new StandIn("ts3_server.py", port.ToString(), "serveradmin", "ts3 secret", "OTHER=Other", "ADMIN/UID==Admin");
         }
 
         /// <summary>
