@@ -29,7 +29,7 @@ namespace GaldaNex
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OptionsForm));
-            this.ts3Admins = new System.Windows.Forms.TabControl();
+            this.optionsTabControl = new System.Windows.Forms.TabControl();
             this.generalTab = new System.Windows.Forms.TabPage();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
@@ -69,7 +69,7 @@ namespace GaldaNex
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.keywordsTextBox = new System.Windows.Forms.TextBox();
-            this.notificationCooldownTimer = new System.Windows.Forms.NumericUpDown();
+            this.notificationCooldownNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.adminCooldownLabel = new System.Windows.Forms.Label();
             this.banMessageTab = new System.Windows.Forms.TabPage();
             this.groupBox8 = new System.Windows.Forms.GroupBox();
@@ -79,8 +79,8 @@ namespace GaldaNex
             this.ts3Tab = new System.Windows.Forms.TabPage();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
             this.tsConnectionButton = new System.Windows.Forms.Button();
-            this.ts3ServerIDNumbericUpDown = new System.Windows.Forms.NumericUpDown();
-            this.ts3ServerID = new System.Windows.Forms.Label();
+            this.ts3ServerIDNumericUpDown = new System.Windows.Forms.NumericUpDown();
+            this.ts3ServerIDLabel = new System.Windows.Forms.Label();
             this.ts3PasswordText = new System.Windows.Forms.TextBox();
             this.ts3PortTextBox = new System.Windows.Forms.TextBox();
             this.ts3UsernameTextbox = new System.Windows.Forms.TextBox();
@@ -97,7 +97,7 @@ namespace GaldaNex
             this.cancelButton = new System.Windows.Forms.Button();
             this.applyButton = new System.Windows.Forms.Button();
             this.okButton = new System.Windows.Forms.Button();
-            this.ts3Admins.SuspendLayout();
+            this.optionsTabControl.SuspendLayout();
             this.generalTab.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox4.SuspendLayout();
@@ -107,31 +107,31 @@ namespace GaldaNex
             this.groupBox5.SuspendLayout();
             this.notificationsTab.SuspendLayout();
             this.groupBox6.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.notificationCooldownTimer)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.notificationCooldownNumericUpDown)).BeginInit();
             this.banMessageTab.SuspendLayout();
             this.groupBox8.SuspendLayout();
             this.ts3Tab.SuspendLayout();
             this.groupBox7.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.ts3ServerIDNumbericUpDown)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ts3ServerIDNumericUpDown)).BeginInit();
             this.ts3AdminsTab.SuspendLayout();
             this.groupBox9.SuspendLayout();
             this.SuspendLayout();
             // 
-            // ts3Admins
+            // optionsTabControl
             // 
-            this.ts3Admins.Controls.Add(this.generalTab);
-            this.ts3Admins.Controls.Add(this.databaseTab);
-            this.ts3Admins.Controls.Add(this.notificationsTab);
-            this.ts3Admins.Controls.Add(this.banMessageTab);
-            this.ts3Admins.Controls.Add(this.ts3Tab);
-            this.ts3Admins.Controls.Add(this.ts3AdminsTab);
-            this.ts3Admins.Dock = System.Windows.Forms.DockStyle.Top;
-            this.ts3Admins.Location = new System.Drawing.Point(0, 0);
-            this.ts3Admins.Margin = new System.Windows.Forms.Padding(0);
-            this.ts3Admins.Name = "ts3Admins";
-            this.ts3Admins.SelectedIndex = 0;
-            this.ts3Admins.Size = new System.Drawing.Size(416, 184);
-            this.ts3Admins.TabIndex = 0;
+            this.optionsTabControl.Controls.Add(this.generalTab);
+            this.optionsTabControl.Controls.Add(this.databaseTab);
+            this.optionsTabControl.Controls.Add(this.notificationsTab);
+            this.optionsTabControl.Controls.Add(this.banMessageTab);
+            this.optionsTabControl.Controls.Add(this.ts3Tab);
+            this.optionsTabControl.Controls.Add(this.ts3AdminsTab);
+            this.optionsTabControl.Dock = System.Windows.Forms.DockStyle.Top;
+            this.optionsTabControl.Location = new System.Drawing.Point(0, 0);
+            this.optionsTabControl.Margin = new System.Windows.Forms.Padding(0);
+            this.optionsTabControl.Name = "optionsTabControl";
+            this.optionsTabControl.SelectedIndex = 0;
+            this.optionsTabControl.Size = new System.Drawing.Size(416, 184);
+            this.optionsTabControl.TabIndex = 0;
             // 
             // generalTab
             // 
@@ -491,7 +491,7 @@ namespace GaldaNex
             this.groupBox6.Controls.Add(this.label3);
             this.groupBox6.Controls.Add(this.label2);
             this.groupBox6.Controls.Add(this.keywordsTextBox);
-            this.groupBox6.Controls.Add(this.notificationCooldownTimer);
+            this.groupBox6.Controls.Add(this.notificationCooldownNumericUpDown);
             this.groupBox6.Controls.Add(this.adminCooldownLabel);
             this.groupBox6.Dock = System.Windows.Forms.DockStyle.Left;
             this.groupBox6.Location = new System.Drawing.Point(3, 3);
@@ -510,7 +510,7 @@ namespace GaldaNex
             this.soundCheck.TabIndex = 42;
             this.soundCheck.Text = "Play Sound";
             this.soundCheck.UseVisualStyleBackColor = true;
-            this.soundCheck.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.soundCheck.CheckedChanged += new System.EventHandler(this.notificationCheck_CheckedChanged);
             // 
             // ts3NotificationCheck
             // 
@@ -521,7 +521,7 @@ namespace GaldaNex
             this.ts3NotificationCheck.TabIndex = 41;
             this.ts3NotificationCheck.Text = "TS3 Notification";
             this.ts3NotificationCheck.UseVisualStyleBackColor = true;
-            this.ts3NotificationCheck.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.ts3NotificationCheck.CheckedChanged += new System.EventHandler(this.notificationCheck_CheckedChanged);
             // 
             // windowFlashCheck
             // 
@@ -561,29 +561,29 @@ namespace GaldaNex
             this.keywordsTextBox.TabIndex = 37;
             this.keywordsTextBox.TextChanged += new System.EventHandler(this.keywordsTextBox_TextChanged);
             // 
-            // notificationCooldownTimer
+            // notificationCooldownNumericUpDown
             // 
-            this.notificationCooldownTimer.Location = new System.Drawing.Point(152, 19);
-            this.notificationCooldownTimer.Maximum = new decimal(new int[] {
+            this.notificationCooldownNumericUpDown.Location = new System.Drawing.Point(152, 19);
+            this.notificationCooldownNumericUpDown.Maximum = new decimal(new int[] {
             3600,
             0,
             0,
             0});
-            this.notificationCooldownTimer.Minimum = new decimal(new int[] {
+            this.notificationCooldownNumericUpDown.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.notificationCooldownTimer.Name = "notificationCooldownTimer";
-            this.notificationCooldownTimer.Size = new System.Drawing.Size(48, 20);
-            this.notificationCooldownTimer.TabIndex = 36;
-            this.notificationCooldownTimer.ThousandsSeparator = true;
-            this.notificationCooldownTimer.Value = new decimal(new int[] {
+            this.notificationCooldownNumericUpDown.Name = "notificationCooldownNumericUpDown";
+            this.notificationCooldownNumericUpDown.Size = new System.Drawing.Size(48, 20);
+            this.notificationCooldownNumericUpDown.TabIndex = 36;
+            this.notificationCooldownNumericUpDown.ThousandsSeparator = true;
+            this.notificationCooldownNumericUpDown.Value = new decimal(new int[] {
             15,
             0,
             0,
             0});
-            this.notificationCooldownTimer.ValueChanged += new System.EventHandler(this.notificationCooldownTimer_ValueChanged);
+            this.notificationCooldownNumericUpDown.ValueChanged += new System.EventHandler(this.notificationCooldownNumericUpDown_ValueChanged);
             // 
             // adminCooldownLabel
             // 
@@ -660,8 +660,8 @@ namespace GaldaNex
             // groupBox7
             // 
             this.groupBox7.Controls.Add(this.tsConnectionButton);
-            this.groupBox7.Controls.Add(this.ts3ServerIDNumbericUpDown);
-            this.groupBox7.Controls.Add(this.ts3ServerID);
+            this.groupBox7.Controls.Add(this.ts3ServerIDNumericUpDown);
+            this.groupBox7.Controls.Add(this.ts3ServerIDLabel);
             this.groupBox7.Controls.Add(this.ts3PasswordText);
             this.groupBox7.Controls.Add(this.ts3PortTextBox);
             this.groupBox7.Controls.Add(this.ts3UsernameTextbox);
@@ -688,38 +688,38 @@ namespace GaldaNex
             this.tsConnectionButton.UseVisualStyleBackColor = true;
             this.tsConnectionButton.Click += new System.EventHandler(this.tsConnectionButton_Click);
             // 
-            // ts3ServerIDNumbericUpDown
+            // ts3ServerIDNumericUpDown
             // 
-            this.ts3ServerIDNumbericUpDown.Location = new System.Drawing.Point(111, 119);
-            this.ts3ServerIDNumbericUpDown.Maximum = new decimal(new int[] {
+            this.ts3ServerIDNumericUpDown.Location = new System.Drawing.Point(111, 119);
+            this.ts3ServerIDNumericUpDown.Maximum = new decimal(new int[] {
             100000,
             0,
             0,
             0});
-            this.ts3ServerIDNumbericUpDown.Minimum = new decimal(new int[] {
+            this.ts3ServerIDNumericUpDown.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.ts3ServerIDNumbericUpDown.Name = "ts3ServerIDNumbericUpDown";
-            this.ts3ServerIDNumbericUpDown.Size = new System.Drawing.Size(48, 20);
-            this.ts3ServerIDNumbericUpDown.TabIndex = 38;
-            this.ts3ServerIDNumbericUpDown.ThousandsSeparator = true;
-            this.ts3ServerIDNumbericUpDown.Value = new decimal(new int[] {
+            this.ts3ServerIDNumericUpDown.Name = "ts3ServerIDNumericUpDown";
+            this.ts3ServerIDNumericUpDown.Size = new System.Drawing.Size(48, 20);
+            this.ts3ServerIDNumericUpDown.TabIndex = 38;
+            this.ts3ServerIDNumericUpDown.ThousandsSeparator = true;
+            this.ts3ServerIDNumericUpDown.Value = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.ts3ServerIDNumbericUpDown.ValueChanged += new System.EventHandler(this.ts3ServerIDNumbericUpDown_ValueChanged);
+            this.ts3ServerIDNumericUpDown.ValueChanged += new System.EventHandler(this.ts3ServerIDNumericUpDown_ValueChanged);
             // 
-            // ts3ServerID
+            // ts3ServerIDLabel
             // 
-            this.ts3ServerID.AutoSize = true;
-            this.ts3ServerID.Location = new System.Drawing.Point(52, 121);
-            this.ts3ServerID.Name = "ts3ServerID";
-            this.ts3ServerID.Size = new System.Drawing.Size(52, 13);
-            this.ts3ServerID.TabIndex = 37;
-            this.ts3ServerID.Text = "Server ID";
+            this.ts3ServerIDLabel.AutoSize = true;
+            this.ts3ServerIDLabel.Location = new System.Drawing.Point(52, 121);
+            this.ts3ServerIDLabel.Name = "ts3ServerIDLabel";
+            this.ts3ServerIDLabel.Size = new System.Drawing.Size(52, 13);
+            this.ts3ServerIDLabel.TabIndex = 37;
+            this.ts3ServerIDLabel.Text = "Server ID";
             // 
             // ts3PasswordText
             // 
@@ -878,7 +878,7 @@ namespace GaldaNex
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(416, 217);
             this.Controls.Add(this.cancelButton);
-            this.Controls.Add(this.ts3Admins);
+            this.Controls.Add(this.optionsTabControl);
             this.Controls.Add(this.okButton);
             this.Controls.Add(this.applyButton);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -889,7 +889,7 @@ namespace GaldaNex
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "More Options";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formClosing);
-            this.ts3Admins.ResumeLayout(false);
+            this.optionsTabControl.ResumeLayout(false);
             this.generalTab.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);
             this.groupBox4.ResumeLayout(false);
@@ -904,14 +904,14 @@ namespace GaldaNex
             this.notificationsTab.ResumeLayout(false);
             this.groupBox6.ResumeLayout(false);
             this.groupBox6.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.notificationCooldownTimer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.notificationCooldownNumericUpDown)).EndInit();
             this.banMessageTab.ResumeLayout(false);
             this.groupBox8.ResumeLayout(false);
             this.groupBox8.PerformLayout();
             this.ts3Tab.ResumeLayout(false);
             this.groupBox7.ResumeLayout(false);
             this.groupBox7.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.ts3ServerIDNumbericUpDown)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ts3ServerIDNumericUpDown)).EndInit();
             this.ts3AdminsTab.ResumeLayout(false);
             this.groupBox9.ResumeLayout(false);
             this.groupBox9.PerformLayout();
@@ -921,7 +921,7 @@ namespace GaldaNex
 
         #endregion
 
-        private System.Windows.Forms.TabControl ts3Admins;
+        private System.Windows.Forms.TabControl optionsTabControl;
         private System.Windows.Forms.TabPage generalTab;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.CheckBox autoSaveLogsCheck;
@@ -959,7 +959,7 @@ namespace GaldaNex
         private System.Windows.Forms.GroupBox groupBox6;
         private System.Windows.Forms.Label adminCooldownLabel;
         private System.Windows.Forms.TabPage ts3Tab;
-        private System.Windows.Forms.NumericUpDown notificationCooldownTimer;
+        private System.Windows.Forms.NumericUpDown notificationCooldownNumericUpDown;
         private System.Windows.Forms.TextBox keywordsTextBox;
         private System.Windows.Forms.CheckBox windowFlashCheck;
         private System.Windows.Forms.Label label3;
@@ -978,8 +978,8 @@ namespace GaldaNex
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.TextBox banTextBox;
-        private System.Windows.Forms.NumericUpDown ts3ServerIDNumbericUpDown;
-        private System.Windows.Forms.Label ts3ServerID;
+        private System.Windows.Forms.NumericUpDown ts3ServerIDNumericUpDown;
+        private System.Windows.Forms.Label ts3ServerIDLabel;
         private System.Windows.Forms.TabPage ts3AdminsTab;
         private System.Windows.Forms.GroupBox groupBox9;
         private System.Windows.Forms.Label label6;

@@ -39,7 +39,7 @@ namespace GaldaNex
             // NumericUpDown throws.
             if (Settings.Notifications.Cooldown >= 1)
             {
-                notificationCooldownTimer.Value = (decimal)Settings.Notifications.Cooldown;
+                notificationCooldownNumericUpDown.Value = Settings.Notifications.Cooldown;
             }
 
             windowFlashCheck.Checked = Settings.Notifications.Flash;
@@ -95,7 +95,7 @@ namespace GaldaNex
             // keeps its default of 1.
             if (Settings.TS3Connection.serverID != 0)
             {
-                ts3ServerIDNumbericUpDown.Value = Settings.TS3Connection.serverID;
+                ts3ServerIDNumericUpDown.Value = Settings.TS3Connection.serverID;
             }
             // Setting the controls above fires their changed handlers, which enable Apply, so
             // Apply is disabled last to show the dialog opening with no unsaved changes.
@@ -221,7 +221,7 @@ namespace GaldaNex
         {
             // An enabled Apply button means there are unsaved edits. Apply is the only place that
             // clears it again.
-            if(applyButton.Enabled == true)
+            if (applyButton.Enabled)
             {
                 DialogResult dialogResult = MessageBox.Show(this, "Do you want to save your changes?", "Unsaved Changes", MessageBoxButtons.YesNoCancel);
                 if (dialogResult == DialogResult.Yes)
@@ -256,7 +256,7 @@ namespace GaldaNex
             Settings.Logs.SaveTimestamps = saveTimestampsCheck.Checked;
             Settings.Logs.SavePath = savePathTextbox.Text;
             // The cooldown is always within 1 to 3600 because of the control's limits.
-            Settings.Notifications.Cooldown = (Int32)notificationCooldownTimer.Value;
+            Settings.Notifications.Cooldown = (Int32)notificationCooldownNumericUpDown.Value;
             Settings.BanReason = banTextBox.Text;
 
             if (localRadioButton.Checked)
@@ -312,7 +312,7 @@ namespace GaldaNex
             Settings.TS3Connection.Username = ts3UsernameTextbox.Text;
             Settings.TS3Connection.Password = ts3PasswordText.Text;
             // The control limits the value to 1 to 100000, so the cast to Int32 cannot overflow.
-            Settings.TS3Connection.serverID = (Int32)ts3ServerIDNumbericUpDown.Value;
+            Settings.TS3Connection.serverID = (Int32)ts3ServerIDNumericUpDown.Value;
 
             
             try
@@ -370,7 +370,7 @@ namespace GaldaNex
             applyButton.Enabled = true;
         }
 
-        private void notificationCooldownTimer_ValueChanged(object sender, EventArgs e)
+        private void notificationCooldownNumericUpDown_ValueChanged(object sender, EventArgs e)
         {
             applyButton.Enabled = true;
         }
@@ -415,7 +415,7 @@ namespace GaldaNex
             applyButton.Enabled = true;
         }
 
-        private void ts3ServerIDNumbericUpDown_ValueChanged(object sender, EventArgs e)
+        private void ts3ServerIDNumericUpDown_ValueChanged(object sender, EventArgs e)
         {
             applyButton.Enabled = true;
         }
@@ -425,7 +425,7 @@ namespace GaldaNex
             applyButton.Enabled = true;
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void notificationCheck_CheckedChanged(object sender, EventArgs e)
         {
             applyButton.Enabled = true;
         }
@@ -473,7 +473,7 @@ namespace GaldaNex
 
                             Settings.TS3Connection.Username = ts3UsernameTextbox.Text;
                             Settings.TS3Connection.Password = ts3PasswordText.Text;
-                            Settings.TS3Connection.serverID = (Int32)ts3ServerIDNumbericUpDown.Value;
+                            Settings.TS3Connection.serverID = (Int32)ts3ServerIDNumericUpDown.Value;
                         }
                     }
                 }

@@ -171,7 +171,7 @@ namespace GaldaNex.Tests
             Ui.ChangeSettings(() => Settings.Notifications.Cooldown = 1);
             using (OptionsForm options = new OptionsForm())
             {
-                Assert.Equal(1, Reflect.Get<NumericUpDown>(options, "notificationCooldownTimer").Value);
+                Assert.Equal(1, Reflect.Get<NumericUpDown>(options, "notificationCooldownNumericUpDown").Value);
                 Assert.False(Reflect.Get<Button>(options, "applyButton").Enabled);
                 Reflect.Get<TextBox>(options, "banTextBox").Text = "Cheating,Abuse";
                 Reflect.Get<CheckBox>(options, "autoSaveLogsCheck").Checked = true;
@@ -193,7 +193,7 @@ namespace GaldaNex.Tests
             {
                 // The TeamSpeak tab's button, clicked as the user does; the dialog stays open.
                 options.Show();
-                Reflect.Get<TabControl>(options, "ts3Admins").SelectedTab = Reflect.Get<TabPage>(options, "ts3Tab");
+                Reflect.Get<TabControl>(options, "optionsTabControl").SelectedTab = Reflect.Get<TabPage>(options, "ts3Tab");
                 Button tsConnectionButton = Reflect.Get<Button>(options, "tsConnectionButton");
                 Assert.Equal(1, Ui.AnswerDialogs(tsConnectionButton.PerformClick, DialogResult.OK));
                 Assert.True(teamSpeak.WaitFor("message to Admin: You have successfully connected to teamspeak"));
@@ -205,7 +205,7 @@ namespace GaldaNex.Tests
                 Assert.Equal("ts3 secret", Settings.TS3Connection.Password);
 
                 // The Database tab's button: a connection that opens, and one that fails.
-                Reflect.Get<TabControl>(options, "ts3Admins").SelectedTab = Reflect.Get<TabPage>(options, "databaseTab");
+                Reflect.Get<TabControl>(options, "optionsTabControl").SelectedTab = Reflect.Get<TabPage>(options, "databaseTab");
                 Button dbConnectionButton = Reflect.Get<Button>(options, "dbConnectionButton");
                 string saved = PrivateDatabase.connectionString;
                 PrivateDatabase.connectionString = "server=127.0.0.1;port=3306;database=private;Uid=private;Pwd=private";
