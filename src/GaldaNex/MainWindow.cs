@@ -509,7 +509,7 @@ namespace GaldaNex
             }
             if (Settings.Notifications.TS3)
             {
-                ThreadPool.QueueUserWorkItem(state => Teamspeak.playerBan(guid ?? ip, reason));
+                ThreadPool.QueueUserWorkItem(state => Teamspeak.PlayerBanned(guid ?? ip, duration.ToString(), reason));
             }
             BansChanged();
         }

@@ -460,7 +460,7 @@ namespace GaldaNex
                             MessageBox.Show("Connection was succesfull");
                             // After a successful login, the tested values are copied into Settings
                             // in memory only. Settings.Write runs only from Apply.
-                            Teamspeak.connectionSuccessful();
+                            Teamspeak.ConnectionSuccessful();
                             // update these values in the Settings class
                             try
                             {

@@ -20,7 +20,7 @@ namespace GaldaNex
             /// </summary>
             public static ushort Port { get { return ushort.Parse(Settings.TS3Connection.Port.ToString()); } }
             public static uint ServerID { get { return uint.Parse(Settings.TS3Connection.serverID.ToString()); } }
-            public static string getPlayerCLID;
+            public static string ClientIdsResponse;
         }
 
         /// <summary>
@@ -43,15 +43,15 @@ namespace GaldaNex
                         queryRunner.SelectVirtualServerById(TS3Connection.ServerID);
                         // The raw response text is kept in a shared static field, so concurrent
                         // calls overwrite each other's value.
-                        TS3Connection.getPlayerCLID = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
+                        TS3Connection.ClientIdsResponse = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
                         // For a response such as "cluid=abc clid=5", splitting on space and '='
                         // gives ["cluid","abc","clid","5"], so index 3 is the first client ID. If
                         // the user is connected more than once, only the first client is messaged.
                         // If the user is not connected, the index or the parse throws and nothing
                         // is sent.
-                        string[] parts = TS3Connection.getPlayerCLID.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
-                        uint clientIdString = uint.Parse(parts[3]);
-                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientIdString, Settings.playerName + " Needs an admin");
+                        string[] parts = TS3Connection.ClientIdsResponse.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
+                        uint clientId = uint.Parse(parts[3]);
+                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientId, Settings.playerName + " Needs an admin");
                     }
                 }
                 catch
@@ -64,7 +64,7 @@ namespace GaldaNex
         /// Confirms to the configured user that the query connection and lookup work, using the
         /// same steps as AdminNotification.
         /// </summary>
-        public static void connectionSuccessful()
+        public static void ConnectionSuccessful()
         {
             if (Settings.TS3Connection.Host != null && Settings.TS3Connection.Port != 0 && Settings.TS3Connection.Username != "" && Settings.TS3Connection.Password != "")
             {
@@ -74,10 +74,10 @@ namespace GaldaNex
                     {
                         queryRunner.Login(TS3Connection.Username, TS3Connection.Password);
                         queryRunner.SelectVirtualServerById(TS3Connection.ServerID);
-                        TS3Connection.getPlayerCLID = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
-                        string[] parts = TS3Connection.getPlayerCLID.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
-                        uint clientIdString = uint.Parse(parts[3]);
-                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientIdString, "You have successfully connected to teamspeak");
+                        TS3Connection.ClientIdsResponse = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
+                        string[] parts = TS3Connection.ClientIdsResponse.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
+                        uint clientId = uint.Parse(parts[3]);
+                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientId, "You have successfully connected to teamspeak");
                     }
                 }
                 catch
@@ -100,10 +100,10 @@ namespace GaldaNex
                     {
                         queryRunner.Login(TS3Connection.Username, TS3Connection.Password);
                         queryRunner.SelectVirtualServerById(TS3Connection.ServerID);
-                        TS3Connection.getPlayerCLID = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
-                        string[] parts = TS3Connection.getPlayerCLID.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
-                        uint clientIdString = uint.Parse(parts[3]);
-                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientIdString, name + " was kicked from the server (" + reason + ")");
+                        TS3Connection.ClientIdsResponse = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
+                        string[] parts = TS3Connection.ClientIdsResponse.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
+                        uint clientId = uint.Parse(parts[3]);
+                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientId, name + " was kicked from the server (" + reason + ")");
                     }
                 }
                 catch
@@ -112,30 +112,8 @@ namespace GaldaNex
                 }
             }
         }
-        public static void playerBan(string Name, string reason)
-        {
-            if (Settings.TS3Connection.Host != null && Settings.TS3Connection.Port != 0 && Settings.TS3Connection.Username != "" && Settings.TS3Connection.Password != "")
-            {
-                try
-                {
-                    using (var queryRunner = new TS3QueryLib.Core.Server.QueryRunner(new TS3QueryLib.Core.SyncTcpDispatcher(TS3Connection.Address, TS3Connection.Port)))
-                    {
-                        queryRunner.Login(TS3Connection.Username, TS3Connection.Password);
-                        queryRunner.SelectVirtualServerById(TS3Connection.ServerID);
-                        TS3Connection.getPlayerCLID = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
-                        string[] parts = TS3Connection.getPlayerCLID.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
-                        uint clientIdString = uint.Parse(parts[3]);
-                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientIdString, Name + " was banned from the server (" + reason + ")");
-                    }
-                }
-                catch
-                {
-
-                }
-            }
-        }
         /// <summary>
-        /// The duration argument is not part of the message, so this text matches playerBan.
+        /// The duration argument is not part of the message.
         /// </summary>
         public static void PlayerBanned(string name, string duration, string reason)
         {
@@ -147,10 +125,10 @@ namespace GaldaNex
                     {
                         queryRunner.Login(TS3Connection.Username, TS3Connection.Password);
                         queryRunner.SelectVirtualServerById(TS3Connection.ServerID);
-                        TS3Connection.getPlayerCLID = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
-                        string[] parts = TS3Connection.getPlayerCLID.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
-                        uint clientIdString = uint.Parse(parts[3]);
-                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientIdString, name + " was banned from the server (" + reason + ")");
+                        TS3Connection.ClientIdsResponse = queryRunner.GetClientIdsByUniqueId(Settings.TS3Connection.uniqueID).ResponseText;
+                        string[] parts = TS3Connection.ClientIdsResponse.Split(new[] { ' ', '=' }, StringSplitOptions.RemoveEmptyEntries);
+                        uint clientId = uint.Parse(parts[3]);
+                        queryRunner.SendTextMessage(TS3QueryLib.Core.CommandHandling.MessageTarget.Client, clientId, name + " was banned from the server (" + reason + ")");
                     }
                 }
                 catch
