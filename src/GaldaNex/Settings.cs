@@ -161,9 +161,9 @@ namespace GaldaNex
         {
             try
             {
-                XmlWriterSettings Settings = new XmlWriterSettings();
-                Settings.Indent = true;
-                XmlWriter XmlWriter = XmlWriter.Create(FilePath, Settings);
+                XmlWriterSettings writerSettings = new XmlWriterSettings();
+                writerSettings.Indent = true;
+                XmlWriter XmlWriter = XmlWriter.Create(FilePath, writerSettings);
 
                 XmlWriter.WriteStartDocument();
                 XmlWriter.WriteStartElement("Settings");
@@ -325,46 +325,46 @@ namespace GaldaNex
         /// </summary>
         private static void VersionUpgrade()
         {
-            XDocument Settings = XDocument.Load(FilePath);
+            XDocument Configuration = XDocument.Load(FilePath);
 
             // A 1.0 file gets every section added in later versions. New elements are appended
             // after the existing ones, so positional reads depend on the order in which they are
             // added here.
             if (fileVersion == "1.0")
             {
-                var list = from a in Settings.Elements("Settings") select a;
+                var list = from a in Configuration.Elements("Settings") select a;
 
-                XElement AutoWriteBans = new XElement("AutoWriteBans");
-                AutoWriteBans.Value = "False";
-                list.ElementAt(0).Add(AutoWriteBans);
+                XElement autoWriteBans = new XElement("AutoWriteBans");
+                autoWriteBans.Value = "False";
+                list.ElementAt(0).Add(autoWriteBans);
 
-                XElement Database = new XElement("Database", new XAttribute("Version", "1.2"));
-                Database.Add(new XElement("Display", DatabaseType.Local.ToString()));
-                Database.Add(new XElement("SendGlobal", "False"));
-                Database.Add(new XElement("SendLocal", "True"));
-                Database.Add(new XElement("SendPrivate", "False"));
-                Database.Add(new XElement("PrivateDBVersion", "1.0"));
+                XElement database = new XElement("Database", new XAttribute("Version", "1.2"));
+                database.Add(new XElement("Display", DatabaseType.Local.ToString()));
+                database.Add(new XElement("SendGlobal", "False"));
+                database.Add(new XElement("SendLocal", "True"));
+                database.Add(new XElement("SendPrivate", "False"));
+                database.Add(new XElement("PrivateDBVersion", "1.0"));
 
-                list.ElementAt(0).Add(Database);
+                list.ElementAt(0).Add(database);
 
-                XElement Private = new XElement("Private");
-                Private.Add(new XAttribute("Host", "127.0.0.1"));
-                Private.Add(new XAttribute("Port", "3306"));
-                Private.Add(new XAttribute("User", ""));
-                Private.Add(new XAttribute("Password", ""));
-                Private.Add(new XAttribute("Database", ""));
+                XElement privateDatabase = new XElement("Private");
+                privateDatabase.Add(new XAttribute("Host", "127.0.0.1"));
+                privateDatabase.Add(new XAttribute("Port", "3306"));
+                privateDatabase.Add(new XAttribute("User", ""));
+                privateDatabase.Add(new XAttribute("Password", ""));
+                privateDatabase.Add(new XAttribute("Database", ""));
 
-                list.ElementAt(0).Add(Private);
+                list.ElementAt(0).Add(privateDatabase);
 
-                XElement Logs = new XElement("Logs");
-                Logs.Add(new XElement("AutoSave", "False"));
-                Logs.Add(new XElement("SaveAll", "False"));
-                Logs.Add(new XElement("SaveChat", "False"));
-                Logs.Add(new XElement("SaveLog", "False"));
-                Logs.Add(new XElement("SavePath", Environment.CurrentDirectory));
-                Logs.Add(new XElement("SaveTimestamps", "False"));
+                XElement logs = new XElement("Logs");
+                logs.Add(new XElement("AutoSave", "False"));
+                logs.Add(new XElement("SaveAll", "False"));
+                logs.Add(new XElement("SaveChat", "False"));
+                logs.Add(new XElement("SaveLog", "False"));
+                logs.Add(new XElement("SavePath", Environment.CurrentDirectory));
+                logs.Add(new XElement("SaveTimestamps", "False"));
 
-                list.ElementAt(0).Add(Logs);
+                list.ElementAt(0).Add(logs);
                 list.ElementAt(0).Add(new XElement("TS3", new XAttribute("Host", "127.0.0.1"), new XAttribute("Port", "10011"), new XAttribute("Username", ""), new XAttribute("Password", ""), new XAttribute("serverID", "1")));
                 list.ElementAt(0).Add(new XElement("TS3Admins", new XAttribute("nickname", ""), new XAttribute("uniqueID", "")));
                 list.ElementAt(0).Add(new XElement("AdminName", ""));
@@ -373,18 +373,18 @@ namespace GaldaNex
                 minimizeToTray.Value = "False";
                 list.ElementAt(0).Add(minimizeToTray);
 
-                XElement Notifications = new XElement("Notifications");
-                Notifications.Add(new XElement("Cooldown", "15"));
-                Notifications.Add(new XElement("WindowFlash", "False"));
-                Notifications.Add(new XElement("TS3Notification", "False"));
-                Notifications.Add(new XElement("PlaySound", "False"));
-                Notifications.Add(new XElement("playerNotification"));
+                XElement notifications = new XElement("Notifications");
+                notifications.Add(new XElement("Cooldown", "15"));
+                notifications.Add(new XElement("WindowFlash", "False"));
+                notifications.Add(new XElement("TS3Notification", "False"));
+                notifications.Add(new XElement("PlaySound", "False"));
+                notifications.Add(new XElement("playerNotification"));
 
-                list.ElementAt(0).Add(Notifications);
+                list.ElementAt(0).Add(notifications);
 
-                XElement BanReason = new XElement("BanReason");
+                XElement banReason = new XElement("BanReason");
 
-                list.ElementAt(0).Add(BanReason);
+                list.ElementAt(0).Add(banReason);
 
                 // The root Version is set last, so a file that is loaded again after a failed save
                 // will run the upgrade once more.
@@ -393,49 +393,49 @@ namespace GaldaNex
 
             else if (fileVersion == "1.1" || fileVersion == "1.2")
             {
-                var list = from a in Settings.Elements("Settings") select a;
+                var list = from a in Configuration.Elements("Settings") select a;
 
-                XElement Private = new XElement("Private");
-                Private.Add(new XAttribute("Host", "127.0.0.1"));
-                Private.Add(new XAttribute("Port", "3306"));
-                Private.Add(new XAttribute("User", ""));
-                Private.Add(new XAttribute("Password", ""));
-                Private.Add(new XAttribute("Database", ""));
-                list.ElementAt(0).Add(Private);
+                XElement privateDatabase = new XElement("Private");
+                privateDatabase.Add(new XAttribute("Host", "127.0.0.1"));
+                privateDatabase.Add(new XAttribute("Port", "3306"));
+                privateDatabase.Add(new XAttribute("User", ""));
+                privateDatabase.Add(new XAttribute("Password", ""));
+                privateDatabase.Add(new XAttribute("Database", ""));
+                list.ElementAt(0).Add(privateDatabase);
 
-                XElement TS3 = new XElement("TS3");
-                TS3.Add(new XAttribute("Host", "127.0.0.1"));
-                TS3.Add(new XAttribute("Port", "10011"));
-                TS3.Add(new XAttribute("Username", ""));
-                TS3.Add(new XAttribute("Password", ""));
-                TS3.Add(new XAttribute("serverID", "1"));
-                list.ElementAt(0).Add(TS3);
+                XElement ts3 = new XElement("TS3");
+                ts3.Add(new XAttribute("Host", "127.0.0.1"));
+                ts3.Add(new XAttribute("Port", "10011"));
+                ts3.Add(new XAttribute("Username", ""));
+                ts3.Add(new XAttribute("Password", ""));
+                ts3.Add(new XAttribute("serverID", "1"));
+                list.ElementAt(0).Add(ts3);
 
-                XElement TS3Admins = new XElement("TS3Admins");
-                TS3Admins.Add(new XAttribute("nickname", ""));
-                TS3Admins.Add(new XAttribute("uniqueID", ""));
-                list.ElementAt(0).Add(TS3Admins);
+                XElement ts3Admins = new XElement("TS3Admins");
+                ts3Admins.Add(new XAttribute("nickname", ""));
+                ts3Admins.Add(new XAttribute("uniqueID", ""));
+                list.ElementAt(0).Add(ts3Admins);
 
                 XElement minimizeToTray = new XElement("MinimizeToTray");
                 minimizeToTray.Value = "False";
                 list.ElementAt(0).Add(minimizeToTray);
 
-                XElement Notifications = new XElement("Notifications");
-                Notifications.Add(new XElement("Cooldown", "15"));
-                Notifications.Add(new XElement("WindowFlash", "False"));
-                Notifications.Add(new XElement("TS3Notification", "False"));
-                Notifications.Add(new XElement("PlaySound", "False"));
-                Notifications.Add(new XElement("playerNotification"));
-                list.ElementAt(0).Add(Notifications);
+                XElement notifications = new XElement("Notifications");
+                notifications.Add(new XElement("Cooldown", "15"));
+                notifications.Add(new XElement("WindowFlash", "False"));
+                notifications.Add(new XElement("TS3Notification", "False"));
+                notifications.Add(new XElement("PlaySound", "False"));
+                notifications.Add(new XElement("playerNotification"));
+                list.ElementAt(0).Add(notifications);
 
-                XElement AdminName = new XElement("AdminName");
-                list.ElementAt(0).Add(AdminName);
+                XElement adminName = new XElement("AdminName");
+                list.ElementAt(0).Add(adminName);
 
-                XElement BanReason = new XElement("BanReason");
+                XElement banReason = new XElement("BanReason");
 
-                list.ElementAt(0).Add(BanReason);
+                list.ElementAt(0).Add(banReason);
 
-                var database = from a in Settings.Elements("Settings").Elements("Database") select a;
+                var database = from a in Configuration.Elements("Settings").Elements("Database") select a;
 
                 database.ElementAt(0).Add(new XElement("SendPrivate", "False"));
                 // Adding a Version attribute throws if the Database element already has one. The
@@ -457,11 +457,11 @@ namespace GaldaNex
             }
             else if (fileVersion == "1.3")
             {
-                var list = from a in Settings.Elements("Settings") select a;
-                XElement AdminName = new XElement("AdminName", "");
-                list.ElementAt(0).Add(AdminName);
+                var list = from a in Configuration.Elements("Settings") select a;
+                XElement adminName = new XElement("AdminName", "");
+                list.ElementAt(0).Add(adminName);
 
-                var database = from a in Settings.Elements("Settings").Elements("Database") select a;
+                var database = from a in Configuration.Elements("Settings").Elements("Database") select a;
 
                 database.ElementAt(0).Add(new XElement("PrivateDBVersion", "1.0"));
 
@@ -472,7 +472,7 @@ namespace GaldaNex
             // again on the next start.
             try
             {
-                Settings.Save(FilePath);
+                Configuration.Save(FilePath);
             }
             catch
             {
@@ -617,14 +617,14 @@ namespace GaldaNex
                     GaldaNex.Settings.Notifications.Notification.Add(keywords.Value);
                 }
 
-                var TS3Connection = from a in Configuration.Elements("Settings").Elements("TS3") select a;
+                var ts3 = from a in Configuration.Elements("Settings").Elements("TS3") select a;
                 try
                 {
-                    GaldaNex.Settings.TS3Connection.Port = Int32.Parse(TS3Connection.ElementAt(0).Attribute("Port").Value);
-                    GaldaNex.Settings.TS3Connection.serverID = Int32.Parse(TS3Connection.ElementAt(0).Attribute("serverID").Value);
-                    GaldaNex.Settings.TS3Connection.Host = IPAddress.Parse(TS3Connection.ElementAt(0).Attribute("Host").Value);
-                    GaldaNex.Settings.TS3Connection.Password = GaldaNex.Crypto.DecryptString(TS3Connection.ElementAt(0).Attribute("Password").Value);
-                    GaldaNex.Settings.TS3Connection.Username = TS3Connection.ElementAt(0).Attribute("Username").Value;
+                    GaldaNex.Settings.TS3Connection.Port = Int32.Parse(ts3.ElementAt(0).Attribute("Port").Value);
+                    GaldaNex.Settings.TS3Connection.serverID = Int32.Parse(ts3.ElementAt(0).Attribute("serverID").Value);
+                    GaldaNex.Settings.TS3Connection.Host = IPAddress.Parse(ts3.ElementAt(0).Attribute("Host").Value);
+                    GaldaNex.Settings.TS3Connection.Password = GaldaNex.Crypto.DecryptString(ts3.ElementAt(0).Attribute("Password").Value);
+                    GaldaNex.Settings.TS3Connection.Username = ts3.ElementAt(0).Attribute("Username").Value;
                 }
 
                 catch
@@ -633,11 +633,11 @@ namespace GaldaNex
                 }
 
                 // uniqueID and nickname come from the first TS3Admins element only.
-                var TS3admins = from a in Configuration.Elements("Settings").Elements("TS3Admins") select a;
+                var ts3Admins = from a in Configuration.Elements("Settings").Elements("TS3Admins") select a;
                 try
                 {
-                    GaldaNex.Settings.TS3Connection.uniqueID = TS3admins.ElementAt(0).Attribute("uniqueID").Value;
-                    GaldaNex.Settings.TS3Connection.NickName = TS3admins.ElementAt(0).Attribute("nickname").Value;
+                    GaldaNex.Settings.TS3Connection.uniqueID = ts3Admins.ElementAt(0).Attribute("uniqueID").Value;
+                    GaldaNex.Settings.TS3Connection.NickName = ts3Admins.ElementAt(0).Attribute("nickname").Value;
                 }
                 catch
                 {
@@ -832,25 +832,25 @@ namespace GaldaNex
 
                 }
 
-                var TS3Connection = from a in Configuration.Elements("Settings").Elements("TS3") select a;
+                var ts3 = from a in Configuration.Elements("Settings").Elements("TS3") select a;
                 try
                 {
-                    TS3Connection.ElementAt(0).Attribute("Host").Value = GaldaNex.Settings.TS3Connection.Host.ToString();
-                    TS3Connection.ElementAt(0).Attribute("Port").Value = GaldaNex.Settings.TS3Connection.Port.ToString();
-                    TS3Connection.ElementAt(0).Attribute("Username").Value = GaldaNex.Settings.TS3Connection.Username;
-                    TS3Connection.ElementAt(0).Attribute("Password").Value = GaldaNex.Crypto.EncryptToString(GaldaNex.Settings.TS3Connection.Password);
-                    TS3Connection.ElementAt(0).Attribute("serverID").Value = GaldaNex.Settings.TS3Connection.serverID.ToString();
+                    ts3.ElementAt(0).Attribute("Host").Value = GaldaNex.Settings.TS3Connection.Host.ToString();
+                    ts3.ElementAt(0).Attribute("Port").Value = GaldaNex.Settings.TS3Connection.Port.ToString();
+                    ts3.ElementAt(0).Attribute("Username").Value = GaldaNex.Settings.TS3Connection.Username;
+                    ts3.ElementAt(0).Attribute("Password").Value = GaldaNex.Crypto.EncryptToString(GaldaNex.Settings.TS3Connection.Password);
+                    ts3.ElementAt(0).Attribute("serverID").Value = GaldaNex.Settings.TS3Connection.serverID.ToString();
                 }
                 catch
                 {
 
                 }
 
-                var TS3admins = from a in Configuration.Elements("Settings").Elements("TS3Admins") select a;
+                var ts3Admins = from a in Configuration.Elements("Settings").Elements("TS3Admins") select a;
                 try
                 {
-                    TS3admins.ElementAt(0).Attribute("uniqueID").Value = GaldaNex.Settings.TS3Connection.uniqueID;
-                    TS3admins.ElementAt(0).Attribute("nickname").Value = GaldaNex.Settings.TS3Connection.NickName;
+                    ts3Admins.ElementAt(0).Attribute("uniqueID").Value = GaldaNex.Settings.TS3Connection.uniqueID;
+                    ts3Admins.ElementAt(0).Attribute("nickname").Value = GaldaNex.Settings.TS3Connection.NickName;
                 }
                 catch
                 {
