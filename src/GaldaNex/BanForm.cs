@@ -16,11 +16,11 @@ namespace GaldaNex
             pluralItems = new System.Windows.Forms.ComboBox.ObjectCollection(comboTempUnit) { "Months", "Weeks", "Days", "Hours", "Minutes" };
             try
             {
-                // Settings.banreason is a comma-separated list of reasons, for example "A,B" gives
+                // Settings.BanReason is a comma-separated list of reasons, for example "A,B" gives
                 // two entries. Binding it replaces the designer's items. If it fails, the
                 // designer's items are kept.
-                var splitted_ban_reason = Settings.banreason.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                reasonBox.DataSource = splitted_ban_reason;
+                var banReasons = Settings.BanReason.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                reasonBox.DataSource = banReasons;
             }
             catch { }
         }

@@ -46,7 +46,7 @@ namespace GaldaNex
             ts3NotificationCheck.Checked = Settings.Notifications.TS3;
             soundCheck.Checked = Settings.Notifications.Sound;
             keywordsTextBox.Text = Settings.Notifications.customNotification;
-            banTextBox.Text = Settings.banreason;
+            banTextBox.Text = Settings.BanReason;
 
             // Written in the same "uniqueID:nickname" form that applyButton_Click splits on a
             // colon.

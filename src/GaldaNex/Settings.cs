@@ -14,7 +14,6 @@ namespace GaldaNex
     {
         public static BattleNET.BattlEyeLoginCredentials LastLoginCredentials { get; set; }
         public static string BanReason { get; set; }
-        public static string banreason { get; set; }
         public static List<Favourite> Favourites { get; set; }
         public static bool AutoWriteBans { get; set; }
         public static string FilePath { get; set; }
@@ -521,7 +520,7 @@ namespace GaldaNex
                 var banReasons = from a in Configuration.Elements("Settings").Elements("BanReason") select a;
                 try
                 {
-                    banreason = banReasons.ElementAt(0).Value;
+                    BanReason = banReasons.ElementAt(0).Value;
                 }
                 catch
                 {
@@ -750,8 +749,6 @@ namespace GaldaNex
                 var banReason = from a in Configuration.Elements("Settings").Elements("BanReason") select a;
                 try
                 {
-                    // This writes the BanReason property. Read fills the separately named
-                    // banreason property.
                     banReason.ElementAt(0).Value = GaldaNex.Settings.BanReason;
                 }
                 catch

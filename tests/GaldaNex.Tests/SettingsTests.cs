@@ -90,7 +90,7 @@ namespace GaldaNex.Tests
             file.Root.Element("BanReason").Value = "Cheating,Spam";
             file.Root.Element("LastConnection").Attribute("Port").Value = "2400";
             file.Save(Settings.FilePath);
-            Assert.True(Ui.WaitUntil(() => reloaded && Settings.banreason == "Cheating,Spam"));
+            Assert.True(Ui.WaitUntil(() => reloaded && Settings.BanReason == "Cheating,Spam"));
             Settings.Reloaded -= handler;
             Assert.Equal(2400, Settings.LastLoginCredentials.Port);
             Assert.Equal("p4ss word", Settings.LastLoginCredentials.Password);
