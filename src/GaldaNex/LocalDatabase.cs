@@ -62,15 +62,15 @@ namespace GaldaNex
             {
                 try
                 {
-                    XDocument x = XDocument.Load(Settings.FilePath);
+                    XDocument doc = XDocument.Load(Settings.FilePath);
 
                     // Reads the Database element of the settings file. It must exist, since
                     // ElementAt(0) throws otherwise and the outer catch skips the whole upgrade. A
                     // missing Version attribute gives null; it is added below.
-                    IEnumerable<XElement> settings = from xml2 in x.Elements("Settings").Elements("Database")
-                                                     select xml2;
+                    IEnumerable<XElement> databaseElements = from b in doc.Elements("Settings").Elements("Database")
+                                                             select b;
 
-                    string version = (string)settings.ElementAt<XElement>(0).Attribute("Version");
+                    string version = (string)databaseElements.ElementAt<XElement>(0).Attribute("Version");
 
                     connection.Open();
 
@@ -89,9 +89,9 @@ namespace GaldaNex
                     {
                         // The catch covers tables that already carry the constraint, such as those
                         // made by the static constructor.
-                        using (SqlCeCommand cmd2 = new SqlCeCommand("ALTER TABLE Players ADD CONSTRAINT UniquePlayerEntry UNIQUE (Name,GUID,IP)", connection))
+                        using (SqlCeCommand cmd = new SqlCeCommand("ALTER TABLE Players ADD CONSTRAINT UniquePlayerEntry UNIQUE (Name,GUID,IP)", connection))
                         {
-                            cmd2.ExecuteNonQuery();
+                            cmd.ExecuteNonQuery();
                         }
                     }
                     catch { }
@@ -100,9 +100,9 @@ namespace GaldaNex
                     {
                         // The catch covers tables that already have the Comment column. SQL Server
                         // Compact takes ADD with no COLUMN keyword.
-                        using (SqlCeCommand cmd3 = new SqlCeCommand("ALTER TABLE Players ADD Comment NVARCHAR (128)", connection))
+                        using (SqlCeCommand cmd = new SqlCeCommand("ALTER TABLE Players ADD Comment NVARCHAR (128)", connection))
                         {
-                            cmd3.ExecuteNonQuery();
+                            cmd.ExecuteNonQuery();
                         }                        
                     }
                     catch { }
@@ -111,15 +111,15 @@ namespace GaldaNex
                     // and the catch adds the attribute instead.
                     try // editing the attribute
                     {
-                        settings.ElementAt<XElement>(0).Attribute("Version").Value = "1.2";
+                        databaseElements.ElementAt<XElement>(0).Attribute("Version").Value = "1.2";
                     }
                     catch // otherwise creating it the first time
                     {
-                        settings.ElementAt<XElement>(0).Add(new XAttribute("Version", "1.2"));
+                        databaseElements.ElementAt<XElement>(0).Add(new XAttribute("Version", "1.2"));
                     }
                     try
                     {
-                        x.Save(Settings.FilePath);
+                        doc.Save(Settings.FilePath);
                     }
                     catch
                     {
