@@ -63,8 +63,7 @@ namespace GaldaNex
 
         private void banButton_Click(object sender, EventArgs e)
         {
-            bool PermRadioChecked = this.permRadio.Checked;
-            if (!PermRadioChecked)
+            if (!this.permRadio.Checked)
             {
                 switch (this.comboTempUnit.SelectedIndex)
                 {
@@ -88,7 +87,7 @@ namespace GaldaNex
                         break;
                 }
             }
-            else if (PermRadioChecked == true)
+            else
             {
                 // A duration of 0 means a permanent ban.
                 this.duration = 0;

@@ -32,8 +32,7 @@ namespace GaldaNex
 
         private void banButton_Click(object sender, EventArgs e)
         {
-            bool PermRadioChecked = this.permRadio.Checked;
-            if (!PermRadioChecked)
+            if (!this.permRadio.Checked)
             {
                 // Index order must match the unit lists: 0 is month (43829 minutes) through 4,
                 // which is minute (1 minute). For example, 3 hours gives 180.
@@ -56,7 +55,7 @@ namespace GaldaNex
                         break;
                 }
             }
-            else if (PermRadioChecked == true)
+            else
             {
                 // A duration of 0 means a permanent ban.
                 this.duration = 0;

@@ -68,11 +68,10 @@ namespace GaldaNex
                         // MAKE PLAYERLIST.ADD ARG'S VALID TYPE  
                         string tempIP = playerarray[1].Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries)[0];
                         int tempNum = int.Parse(playerarray[0]);
-                        string tempIPPort = playerarray[1].Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries)[0];
 
                         Player tempPlayer = new Player(
                             tempNum,
-                            tempIPPort,
+                            tempIP,
                             int.Parse(playerarray[1].Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries)[1]),
                             int.Parse(playerarray[2]),
                             tempGUID,

@@ -55,7 +55,6 @@ namespace GaldaNex
                         {
                             // A port that is not an integer stops argument parsing early; the
                             // check after the loop then decides which window is built.
-                            window = new MainWindow();
                             break;
                         }
                     }
@@ -74,7 +73,6 @@ namespace GaldaNex
                     else
                     {
                         // Any unknown switch stops parsing the remaining arguments.
-                        window = new MainWindow();
                         break;
                     }
                 }
